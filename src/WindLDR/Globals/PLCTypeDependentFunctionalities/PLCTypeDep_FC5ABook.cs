@@ -2691,7 +2691,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
             return EnumModuleConfigurationMode.Dialog;
         }
         /// <summary>
-        /// Returns enum DeviceAddressFormat that how the plc supports device addresss for selected plc type.(SR231752 and SR231761)
+        /// Returns enum DeviceAddressFormat that how the plc supports device addresss for selected plc type.
         /// </summary>
         /// <returns></returns>
         public EnumDeviceAddressFormat GetDeviceAddressFormat()
@@ -2953,7 +2953,7 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         }
 
         /// <summary>
-        /// Returns if support functionality to be changed TR30338
+        /// Returns if support functionality to be changed
         /// </summary>
         /// <returns></returns>
         public bool SupportsCalendarChangeInMonitor()
