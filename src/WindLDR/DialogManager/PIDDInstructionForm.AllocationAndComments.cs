@@ -61,7 +61,7 @@ namespace WindLDR.DialogManager
                 return;
             }
 
-            // With the EnumDataTypes value -1 cast, the check covers the whole block of range
+            // With NoDataType, the check covers the whole block of range
             // devices starting at op rather than only op itself.
             if (!TagValidator.Instance.OperandRangeCheck(op, EnumDataTypes.NoDataType, range))
             {

@@ -476,7 +476,7 @@ namespace FBDPropertySheetManager.PropertyClasses.DelayTimers
                 instanceValue = Convert.ToInt32(instanceText[1]);
             }
 
-            // -1 is passed as the device type, cast into the enum without checking.
+            // NoDataType (-1) is passed as the device type.
             EnumDataTypes validDevice = EnumDataTypes.NoDataType;
             bool result = true;
 

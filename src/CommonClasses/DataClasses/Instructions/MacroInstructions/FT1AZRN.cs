@@ -41,8 +41,7 @@ namespace CommonClasses.DataClasses.Instructions.MacroInstructions {
             operandList.Add(new OperandStruct());
 
 
-            // A value of -1 is not a named member of the enum; the same cast marks operand 0 in
-            // GetDataTypeOfEachOperand.
+            // NoDataType also marks operand 0 in GetDataTypeOfEachOperand.
             dataType = EnumDataTypes.NoDataType;
 
             endPosition = new Point(GetStartPosition(0).X + GetRungElementSize().Width, GetEndPosition(0).Y);

@@ -765,8 +765,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
 
 
         /// <summary>
-        /// Takes the stored codes 7 and 8, not 15 and 16; any unlisted code gives -1 cast to the
-        /// enum.
+        /// Takes the stored codes 7 and 8, not 15 and 16; any unlisted code gives NoDataType.
         /// </summary>
         public static EnumDataTypes GetDataType(Byte functionCode)
         {
