@@ -597,7 +597,7 @@ namespace CommonClasses.DataClasses
             ICustomMonitorDataList customMonitorDataList = CustomMonitorList;
             for ( int i = 0; i < customMonitorDataList.Count; ++i )
             {
-                // The as cast gives null for an entry that is not ICustomMonitorData, and reading
+                // GetCustomMonitorData gives null for an index it does not hold, and reading
                 // CustomName on it would then throw.
                 customMonNames.Add( customMonitorDataList.GetCustomMonitorData( i ).CustomName );
             }
@@ -795,10 +795,6 @@ namespace CommonClasses.DataClasses
             defaultCustomMonitorNameCount += count;
         }
 
-        /// <summary>
-        /// Assumes the uploaded ladder also implements IProgramEditor; otherwise the cast throws
-        /// InvalidCastException.
-        /// </summary>
         public void CompareHMIModuleSettings( WindLDR.CommonInterfaces.RungManagement.ILadder uploadedLadder, ICompareResult compareResult )
         {
             compareResult.CompareHMIModuleSettingResult = new CompareResultRow( XMLResourceManager.Default.GetMLString( "HMI_MODULE_SETTINGS" ), string.Empty, string.Empty );

@@ -48,7 +48,6 @@ namespace FBDDataClasses.ClipBoard
                 // contents.
                 List<IFBEntity> entityList = new List<IFBEntity>();
 
-                // Each block and wire must also implement IFBEntity, or the cast throws.
                 foreach (IFunctionBlock funcBlock in this.functionBlockList) { entityList.Add(funcBlock); }
 
                 foreach (IWire wire in this.connectedWireList) { entityList.Add(wire); }

@@ -96,7 +96,6 @@ namespace MonitorSimulationManager.FBDSimulationMonitor.Simulation
 
         protected ushort GetTimerCurrentValue(SimPLC simPLC, int timerNumber)
         {
-            // As an operand is of type ushort, converting to ushort explicitly.
             return GlobalFunctions.GetWordValue(simPLC.ReadWordOperand(EnumOperandTypes.TimerCurrent, timerNumber), "TC" + timerNumber.ToString());
         }
 

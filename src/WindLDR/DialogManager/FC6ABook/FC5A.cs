@@ -422,8 +422,6 @@ namespace WindLDR.DialogManager.FC6ABook
     {
         public bool SetData(FAS_FC6A_Book objFAS)
         {
-            // objFAS is cast to FAS_FC6A throughout, so callers must pass an FAS_FC6A instance or
-            // every cast will throw.
             chkEnableSntpAdjustment.Checked = (objFAS.SntpSetting == 0x01);
             chkIpAddress.Checked = (objFAS.SntpServerSetting == 0x00);
             chkHostName.Checked = !chkIpAddress.Checked;

@@ -693,8 +693,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 runProcessThreadSleepTimeWatch.Start();
                                 // Busy-waits 1000 microseconds between scans. Stopwatch ticks come
                                 // from Frequency / 1000000 per microsecond, so at 10 MHz this is
-                                // 10000 ticks. The long cast keeps the product from overflowing
-                                // int.
+                                // 10000 ticks. Stopwatch.Frequency is a long, so the product does not
+                                // overflow int.
                                 while (runProcessThreadSleepTimeWatch.ElapsedTicks < (runProcessThreadSleepDuration * Stopwatch.Frequency / stopWatchFrequencyToMicroSec))
                                 {
                                     // Sleep(0) gives up the rest of the time slice without the

@@ -1168,8 +1168,7 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
                 case 3:
                     communicationMode = ConnectionSettings.CommunicationMode.UserUDP;
                     break;
-                // Mode code 4 maps to MCProtocolClient. It is the only case here written without a
-                // byte cast; as an int constant it still matches a byte switch.
+                // Mode code 4 maps to MCProtocolClient.
                 case 4:
                     communicationMode = ConnectionSettings.CommunicationMode.MCProtocolClient;
                     break;
