@@ -1584,9 +1584,9 @@ namespace WindLDR.DataClasses.ExpansionModules
             else
             {
                 short[] block = new short[Block50Size];
-                // The non-FC6A path identifies the module from Block50. Type stays 0 when the read
-                // fails, when the first word does not match, or when neither bit pattern of word 2
-                // matches, and that 0 is still written back to moduleType.
+                // The non-FC6A path identifies the module from Block50. Type stays OTHER_MODULES
+                // when the read fails, when the first word does not match, or when neither bit
+                // pattern of word 2 matches, and that value is still written back to moduleType.
                 result = protocol.ReadNBytesFromExpansionModule(node, slotNo, Block50Num, Block50Size, ref block);
 
                 MicroSmartExpansionModuleType type = MicroSmartExpansionModuleType.OTHER_MODULES;
