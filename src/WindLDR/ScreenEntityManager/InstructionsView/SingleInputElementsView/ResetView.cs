@@ -161,9 +161,9 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.SingleInputElementsView
                 int left = (int)((upperLeft.X + leftLineLen) * GetDPIRatio(graphicsObject));
                 int top = (int)(upperLeft.Y * GetDPIRatio(graphicsObject));
                 int width = (int)((upperLeft.X + 2 * leftLineLen) * GetDPIRatio(graphicsObject)) - left;
-                int ellipseBounds = (int)((upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight) * GetDPIRatio(graphicsObject)) - top;
+                int height = (int)((upperLeft.Y + WindLDROptionsData.LadderPreferences.CoilHeight) * GetDPIRatio(graphicsObject)) - top;
 
-                Rectangle coilBounds = new Rectangle(left, top, width, ellipseBounds);
+                Rectangle coilBounds = new Rectangle(left, top, width, height);
                 graphicsObject.FillEllipse(brush, coilBounds);
                 graphicsObject.DrawEllipse(coilPen, coilBounds);
             }
