@@ -235,7 +235,7 @@ namespace FBDScreenManager
                         }
                     }
                     List<PointF> plval = value.OrderByDescending(z => z.Y).Distinct().ToList();
-                    // The horizontalPass alternates between sets. Even-numbered passes look for shared Y
+                    // horizontalPass alternates between sets. Even-numbered passes look for shared Y
                     // values, which are horizontal runs, and odd-numbered passes look for shared X
                     // values, which are vertical runs. This follows the way the segments alternate
                     // along an orthogonal path.
