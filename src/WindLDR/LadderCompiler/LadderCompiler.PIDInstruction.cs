@@ -242,12 +242,12 @@ namespace WindLDR.LadderCompiler
                 pidtouchSettings.PIDTouchControlSettingss.AtsBias = Convert.ToInt32(atBias.Trim());
                 address++;
 				string mvUpperLimit = mnemonicList.GetMnemonic(address).Operand.Replace("MV Upper Limit ", "").Trim();
-				int offsetUpperLimit;
+				int upperLimit;
 				// In mode 2 the stored upper limit is offset by 10000, so "10500" becomes 500.
 				if (pidtouchSettings.PIDTouchOutputSettingss.ManipulatedVariableLimit == 2)
 				{
-					offsetUpperLimit = Convert.ToInt32(mvUpperLimit) - 10000;
-					mvUpperLimit = offsetUpperLimit.ToString();
+					upperLimit = Convert.ToInt32(mvUpperLimit) - 10000;
+					mvUpperLimit = upperLimit.ToString();
 				}
                 pidtouchSettings.PIDTouchOutputSettingss.UpperLimit = Convert.ToInt32(mvUpperLimit.Trim());
                 address++;
