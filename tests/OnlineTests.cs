@@ -263,6 +263,7 @@ namespace Tests
                 try
                 {
                     Thread.Sleep(1000);
+                    GlobalObjects.CommSettings = GlobalObjects.CommSettings ?? new CommunicationSettings();
                     GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Ethernet;
                     GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
                     GlobalObjects.CommSettings.EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) { SelectedIPAddress = "127.0.0.1", Port = port };
