@@ -37,6 +37,24 @@ namespace Tests
         private CRefDocument OpenCrossReference(List<DeviceInfoV2> uses)
         {
             Directory.CreateDirectory(workingPath);
+            LoadDeviceDefinitions();
+
+            CrossRefManager manager = CrossRefManager.Instance;
+            manager.WorkingPath = workingPath;
+            ProgramFiles programFiles = new ProgramFiles();
+            programFiles.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = 2 });
+            manager.AddProgramFiles(programFiles);
+            CRefDocument document = (CRefDocument)manager.DocMgr.Documents["Main"];
+            document.RefreshCRW(uses);
+            return document;
+        }
+
+        /// <summary>
+        /// The FC6A device definitions of the program file "Main" from the TCE.Config data, as the tag editor's
+        /// manager loads them beside the program (the test host starts elsewhere).
+        /// </summary>
+        private static void LoadDeviceDefinitions()
+        {
             string configPath = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(configPath, "src", "Config")))
             {
@@ -55,15 +73,6 @@ namespace Tests
             ProgramFiles definitions = new ProgramFiles();
             Config.ConfigManager.Instance.PrgFiles = definitions;
             definitions.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", Type = 1 });
-
-            CrossRefManager manager = CrossRefManager.Instance;
-            manager.WorkingPath = workingPath;
-            ProgramFiles programFiles = new ProgramFiles();
-            programFiles.Add(new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = 2 });
-            manager.AddProgramFiles(programFiles);
-            CRefDocument document = (CRefDocument)manager.DocMgr.Documents["Main"];
-            document.RefreshCRW(uses);
-            return document;
         }
 
         [Fact]
@@ -109,6 +118,7 @@ namespace Tests
         [Fact]
         public void EditCrossReferenceOfATimerWithAConstantPresetOpensOnTheFirstUsedDevice()
         {
+            LoadDeviceDefinitions();
             using (MainForm form = CommandsTests.NewMainForm())
             {
                 Ladder ladder = CommandsTests.Field<Ladder>(form, "ladder");

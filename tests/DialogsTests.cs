@@ -200,6 +200,8 @@ namespace Tests
             Assert.True(ladder.FindString("M0005", Search.AllocationNumber | Search.FIND_DOWN, symbolTable, ref rung, ref position));
             Assert.Equal((2, new Point(0, 0)), (rung, position));
             position.X++;
+            // The Find Instruction dialog loads the instruction names as it opens.
+            ConfigurationManager.Instance.GetInstructionsList(GlobalFunctions.CurrentPLC);
             Assert.True(ladder.FindInstruction("OUT (Output)", Search.FindInstruction | Search.FIND_DOWN, ref rung, ref position));
             Assert.Equal((2, new Point(1, 0)), (rung, position));
         }
