@@ -59,6 +59,8 @@ namespace Tests
 
                 // A restart: nothing of the INI files kept, the settings read as Program.Main reads them.
                 INICollection.Instance.RemoveINIFile(ipPath);
+                GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+                GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
                 GlobalObjects.CommSettings = new CommunicationSettings() { EthernetComm = new CommunicationSettings.Ethernet(GlobalFunctions.PLCType) };
                 new CommunicationDataSerializer("WINDLDR.ini", "Talvinia", GlobalFunctions.GetWindLDRFolderName()).Read(GlobalFunctions.PLCType, GlobalObjects.CommSettings);
 
