@@ -1056,7 +1056,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementDataComparison(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int mnemonicCount = 4;
+			int mnemonicsUsed = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand monitorOperand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			string stringValue = mnemonicList.GetMnemonic(index).Operand;
@@ -1097,7 +1097,7 @@ namespace MonitorSimulationManager.Simulation
 				// Throws if the repeat-count operand is not an integer.
 				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
 				parameter.m_RepCnt = repeatCount;
-				mnemonicCount++;
+				mnemonicsUsed++;
 			}
 			else
 			{
@@ -1112,7 +1112,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simCMPE.AddOperands(value2);
 			this.simPLC.AddInstruction(simCMPE);
-			return mnemonicCount;
+			return mnemonicsUsed;
 		}
 
 		/// <summary>
@@ -1165,7 +1165,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementBinaryAddSubtract(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int mnemonicCount = 4;
+			int mnemonicsUsed = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
@@ -1185,7 +1185,7 @@ namespace MonitorSimulationManager.Simulation
 			{
 				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
 				parameter.m_RepCnt = repeatCount;
-				mnemonicCount++;
+				mnemonicsUsed++;
 			}
 			else
 			{
@@ -1198,7 +1198,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simADDSUB.AddOperands(value2);
 			this.simPLC.AddInstruction(simADDSUB);
-			return mnemonicCount;
+			return mnemonicsUsed;
 		}
 
 		/// <summary>
@@ -1206,7 +1206,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementBinaryMultiply(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int mnemonicCount = 4;
+			int mnemonicsUsed = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
@@ -1226,7 +1226,7 @@ namespace MonitorSimulationManager.Simulation
 			{
 				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
 				parameter.m_RepCnt = repeatCount;
-				mnemonicCount++;
+				mnemonicsUsed++;
 			}
 			else
 			{
@@ -1239,7 +1239,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simMUL.AddOperands(value2);
 			this.simPLC.AddInstruction(simMUL);
-			return mnemonicCount;
+			return mnemonicsUsed;
 		}
 
 		/// <summary>
@@ -1247,7 +1247,7 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementBinaryDivide(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int mnemonicCount = 4;
+			int mnemonicsUsed = 4;
 			EnumDataTypes dataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index).MnemonicCommand);
 			MonitorOperand operand = new MonitorOperand(mnemonicList.GetMnemonic(index + 1).Operand);
 			Parameter parameter = new Parameter(coilType, dataType, operand);
@@ -1267,7 +1267,7 @@ namespace MonitorSimulationManager.Simulation
 			{
 				int repeatCount = int.Parse(mnemonicList.GetMnemonic(index + 4).Operand);
 				parameter.m_RepCnt = repeatCount;
-				mnemonicCount++;
+				mnemonicsUsed++;
 			}
 			else
 			{
@@ -1280,7 +1280,7 @@ namespace MonitorSimulationManager.Simulation
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 			simDIV.AddOperands(value2);
 			this.simPLC.AddInstruction(simDIV);
-			return mnemonicCount;
+			return mnemonicsUsed;
 		}
 
 		private int ImplementShiftRegister(IMnemonicList mnemonicList, int coilType, int mnemonicIndex)
@@ -1489,7 +1489,7 @@ namespace MonitorSimulationManager.Simulation
 		{
 			bool isRepeatS = false;
 			bool isRepeatD = false;
-			int mnemonicCount = 3;
+			int mnemonicsUsed = 3;
 			Parameter parameter = new Parameter();
 			parameter.CoilType = coilType;
 			parameter.DataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index++).MnemonicCommand);
@@ -1511,7 +1511,7 @@ namespace MonitorSimulationManager.Simulation
 			{
 				MonitorOperand value3 = new MonitorOperand(mnemonicList.GetMnemonic(index).Operand);
 				parameter.Add(value3);
-				mnemonicCount++;
+				mnemonicsUsed++;
 			}
 			InstructionImpl instructionImpl = null;
 			switch (coilType)
@@ -1539,7 +1539,7 @@ namespace MonitorSimulationManager.Simulation
 				}
 			}
 			this.simPLC.AddInstruction(instructionImpl);
-			return mnemonicCount;
+			return mnemonicsUsed;
 		}
 
 		/// <summary>
@@ -1548,22 +1548,22 @@ namespace MonitorSimulationManager.Simulation
 		/// </summary>
 		private int ImplementMOVC(IMnemonicList mnemonicList, int coilType, int index)
 		{
-			int mnemonicCount = 0;
+			int mnemonicsUsed = 0;
 			Parameter parameter = new Parameter();
 			parameter.CoilType = coilType;
 			parameter.DataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index++).MnemonicCommand);
-			mnemonicCount++;
+			mnemonicsUsed++;
 			MonitorOperand value = new MonitorOperand(mnemonicList.GetMnemonic(index++).Operand);
 			parameter.Add(value);
-			mnemonicCount++;
+			mnemonicsUsed++;
 			MonitorOperand value2 = new MonitorOperand(mnemonicList.GetMnemonic(index++).Operand);
 			parameter.Add(value2);
-			mnemonicCount++;
+			mnemonicsUsed++;
 			MonitorOperand value3 = new MonitorOperand(mnemonicList.GetMnemonic(index++).Operand);
 			parameter.Add(value3);
-			mnemonicCount++;
+			mnemonicsUsed++;
 			IMnemonic mnemonic = mnemonicList.GetMnemonic(index++);
-			mnemonicCount++;
+			mnemonicsUsed++;
 			int textStart = index;
 			// Throws if the line-count operand is not an integer. A count of 0 gives an empty text
 			// operand.
@@ -1576,13 +1576,13 @@ namespace MonitorSimulationManager.Simulation
 				{
 					textOperand += "\r\n";
 				}
-				mnemonicCount++;
+				mnemonicsUsed++;
 			}
 			MonitorOperand value4 = new MonitorOperand(textOperand);
 			parameter.Add(value4);
 			InstructionImpl instruction = new SimMOVC(parameter);
 			this.simPLC.AddInstruction(instruction);
-			return mnemonicCount;
+			return mnemonicsUsed;
 		}
 
 		/// <summary>
@@ -1593,7 +1593,7 @@ namespace MonitorSimulationManager.Simulation
 		{
 			bool isRepeatS = false;
 			bool isRepeatD = false;
-			int mnemonicCount = 5;
+			int mnemonicsUsed = 5;
 			Parameter parameter = new Parameter();
 			parameter.CoilType = coilType;
 			parameter.DataType = this.GetDataTypeFromMnemonic(mnemonicList.GetMnemonic(index++).MnemonicCommand);
@@ -1619,7 +1619,7 @@ namespace MonitorSimulationManager.Simulation
 			{
 				string operand = mnemonicList.GetMnemonic(index).Operand;
 				parameter.m_RepCnt = Convert.ToInt32(operand);
-				mnemonicCount++;
+				mnemonicsUsed++;
 			}
 			else
 			{
@@ -1629,7 +1629,7 @@ namespace MonitorSimulationManager.Simulation
 			simIMove.SetRepeatFlag(0, isRepeatS);
 			simIMove.SetRepeatFlag(1, isRepeatD);
 			this.simPLC.AddInstruction(simIMove);
-			return mnemonicCount;
+			return mnemonicsUsed;
 		}
 
 		private int ImplementHTOA(IMnemonicList mnemonicList, int coilType, int index)

@@ -156,8 +156,8 @@ namespace WindLDR.DialogManager
                         {
                             // Temperature values are stored in tenths of a degree, so a stored 255
                             // shows as 25.5. Decimal division keeps the tenth exact.
-                            decimal alarmValue = Convert.ToDecimal(Convert.ToDecimal(pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchAlarmValue) / 10M);
-                            ((GridRow)alarmTableGrid.Rows[index1]).Cells[2].Value = (object)alarmValue;
+                            decimal scaledAlarmValue = Convert.ToDecimal(Convert.ToDecimal(pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchAlarmValue) / 10M);
+                            ((GridRow)alarmTableGrid.Rows[index1]).Cells[2].Value = (object)scaledAlarmValue;
                         }
                         else
                             ((GridRow)alarmTableGrid.Rows[index1]).Cells[2].Value = (object)pidInputConfiguration.PIDTouchAlarmSettingsList[index].PIDTouchAlarmValue;

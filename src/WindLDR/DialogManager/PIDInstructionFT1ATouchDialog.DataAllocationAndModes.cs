@@ -254,11 +254,10 @@ namespace WindLDR.DialogManager {
 			tagOperand.AllocationNumber = txtSource3AllocationNo.Text;
 			// Source 1 counts as valid only when it is a D address and all 40 registers from it
 			// fit in range.
-			buildTables = (this.txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D") && instance.OperandRangeCheck(this.txtSource1AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 40u));
-			isValidRangeDataRegister = buildTables;
+			isValidRangeDataRegister = (this.txtSource1AllocationNo.Text.ToUpperInvariant().StartsWith("D") && instance.OperandRangeCheck(this.txtSource1AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 40u));
 			// This flag decides whether the tables are built at all. It is also set when Source 1
 			// alone is valid, so the register table can be shown even when Source 3 is not.
-			buildTables = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") || buildTables || instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 16u));
+			buildTables = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") || isValidRangeDataRegister || instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 16u));
 			// Relay entries are generated only for an M address whose 16 relays fit in range.
 			isValidRangeInternalRelay = (this.txtSource3AllocationNo.Text.ToUpperInvariant().StartsWith("M") && instance.OperandRangeCheck(this.txtSource3AllocationNo.Text, WindLDR.Globals.Enums.EnumDataTypes.NoDataType, 16u));
 			if (buildTables) {
