@@ -597,7 +597,7 @@ namespace CommonClasses.DataClasses
             ICustomMonitorDataList customMonitorDataList = CustomMonitorList;
             for ( int i = 0; i < customMonitorDataList.Count; ++i )
             {
-                // GetCustomMonitorData gives null for an index it does not hold, and reading
+                // GetCustomMonitorData gives null for index 64 and above, and reading
                 // CustomName on it would then throw.
                 customMonNames.Add( customMonitorDataList.GetCustomMonitorData( i ).CustomName );
             }

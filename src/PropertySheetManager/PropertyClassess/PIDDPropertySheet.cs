@@ -211,7 +211,7 @@ namespace PropertySheetManager.PropertyClassess
 
                         //convert the tagname to Allocation numbe
                         string aloc_num = txtTagAddress.Text; //address;
-                        // dataType is the -1 cast set above. Operand number i + 1 lets the helper
+                        // dataType is the NoDataType set above. Operand number i + 1 lets the helper
                         // pick per-operand rules.
                         TagOperand tagOp = HelperFunctions.GetTagOperand(commandID, dataType, symbolTable, i + 1, aloc_num, false, -1, txtTagName);
                         if (!HelperFunctions.ValidateOperands(this.instructionName, commandID.ToString(), dataType, new TagOperand[] { tagOp }))

@@ -486,7 +486,7 @@ namespace WindLDR.DialogManager
                     }
                 }
 
-                // -1 marks "no data type" and leaves the combo box selection as it is.
+                // NoDataType leaves the combo box selection as it is.
                 if (dataType != EnumDataTypes.NoDataType)
                 {
                     HelperFunctions.SelectDataType(cmbDataType, dataType);

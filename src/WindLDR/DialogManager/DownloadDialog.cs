@@ -154,7 +154,7 @@ namespace WindLDR.DialogManager
         /// <summary>
         /// Transfer mode starts as binary.
         /// </summary>
-        int programTransferMode = UploadBinary; // Default to binary
+        int programTransferMode = UploadBinary;
         public bool isAutoDownload = false;
         bool isDownloadCompleted = false;
         System.Windows.Forms.Timer downloadCompletionWatcher = new System.Windows.Forms.Timer();
@@ -267,6 +267,7 @@ namespace WindLDR.DialogManager
                 lblProgramSizeBytes.Tag = null;
                 //Program capacity depends on device setting
                 lblProgramSizeBytes.Text =String.Format(programMsg, capacitySettingItem);
+                // The Book standard types have the larger comment file (1048576 bytes, not 32768).
                 lblCommentSizeBytes.Tag = GlobalFunctions.IsFC6ABookStandard(GlobalFunctions.PLCType) ? "TXT=FC6A_COMMENT_FILE_BYTES_1" : "TXT=FC6A_COMMENT_FILE_BYTES_0";
 
                 // The total-size row is hidden for FC6A and shown for every other PLC type.

@@ -692,7 +692,7 @@ namespace WindLDR.DialogManager
 
                 if (GlobalFunctions.GetOperandType(operandTag) == EnumOperandTypes.Constant)
                 {
-                    // A data type left at -1 means the argument's type does not take a constant,
+                    // A data type left at NoDataType means the argument's type does not take a constant,
                     // and no formatting is applied.
                     EnumDataTypes dataType = EnumDataTypes.NoDataType;
                     switch (this.argumentDeviceType[i])

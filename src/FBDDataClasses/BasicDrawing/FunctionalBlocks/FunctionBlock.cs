@@ -3140,8 +3140,8 @@ namespace FBDDataClasses.BasicDrawing.FunctionalBlocks
         /// <summary>
         /// Sets block.DataType from the analog cartridge range for inputs 2 to 5. If the cartridge
         /// is not configured for that input, the type is still set, to Integer, and false is
-        /// returned. Other block numbers always get Integer and return true. The diagram must be an
-        /// IProgramEditor whose PLC settings are FAS_FT1A, or the cast throws.
+        /// returned. Other block numbers always get Integer and return true. The diagram's PLC
+        /// settings must be FAS_FT1A, or the cast throws.
         /// </summary>
         private bool UpdateDataTypeOfAnalogInput(ICircuitDiagram circuitDiagram, IFunctionBlock block)
         {

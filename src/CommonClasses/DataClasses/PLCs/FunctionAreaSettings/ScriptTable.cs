@@ -836,7 +836,7 @@ namespace CommonClasses.DataClasses.PLCs.FunctionAreaSettings
             return usedDeviceAddressList;
         }
         /// <summary>
-        /// Unknown types, including the -1 returned for an empty type string, count as one word.
+        /// Unknown types, including the NoDataType returned for an empty type string, count as one word.
         /// </summary>
         private int GetDeviceCount(EnumDataTypes dataType)
         {

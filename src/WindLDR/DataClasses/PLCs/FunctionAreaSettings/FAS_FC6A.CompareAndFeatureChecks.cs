@@ -719,8 +719,7 @@ public partial class FAS_FC6A : FAS, IFASforExpansionModule
 
     public override bool CheckEnablesSettingDataRegister(ref byte firmwareVersion, ILadder ladder)
     {
-        // The ladder object must also implement IProgramEditor, because the settings are read from
-        // it instead of from this instance.
+        // The settings are read from the ladder's PLC, not from this instance.
         IFunctionAreaSettings fas = ladder.GetPlc().GetFunctionAreaSettings();
 
         // The ports are numbered 1 to 9 for the getters, so portNo + 1 is passed. The method stops
