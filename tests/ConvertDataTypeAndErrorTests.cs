@@ -60,6 +60,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// The MOV(W) line Convert makes reports the word data type its (W) marks.
+        /// </summary>
+        [Fact]
+        public void AConvertedWordMovLineReportsTheWordDataType()
+        {
+            WindLDR.CommonInterfaces.LadderCompiler.IMnemonicList list = SimTests.Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "MOV(W) ", "D0000", "D0002").ladder.MainProgram.GetRung(0).GetMnemonicList();
+
+            Assert.Equal(EnumDataTypes.Word, Enumerable.Range(0, list.GetMnemonicCount()).Select(i => list.GetMnemonic(i)).Single(m => m.MnemonicCommand == "MOV(W)").GetDataType());
+        }
+
+        /// <summary>
         /// On an FC5A, OUT M5000 is out of range: its error (given no severity) makes Convert fail.
         /// </summary>
         [Fact]

@@ -387,13 +387,13 @@ namespace WindLDR.DataClasses
         /// <returns></returns>
         public EnumDataTypes GetDataType()
         {
-            // The first match wins, in the order W, I, D, L, F. "(W)", an empty command and a
-            // command with no marker all give BOOL.
+            // The first match wins, in the order W, I, D, L, F. An empty command and a command
+            // with no marker give BOOL.
             if (this.mnemonicCommand.Length > 0)
             {
                 if (this.mnemonicCommand.Contains("(W)"))
                 {
-                    return EnumDataTypes.Bit;
+                    return EnumDataTypes.Word;
                 }
                 else if (this.mnemonicCommand.Contains("(I)"))
                 {
