@@ -451,13 +451,12 @@ namespace WindLDR.DataClasses.PLCs.FunctionAreaSettings
         {
             IEmbededDataBlock dataBlock = null;
 
-            // If no block matches, the loop ends holding the last block visited, so a non-null
-            // result does not prove a match; null comes back only when there are no blocks.
+            // Null comes back when no block spans exactly these positions.
             foreach (KeyValuePair<int, IEmbededDataBlock> kvp in this.embededDataBlocks)
             {
-                dataBlock = kvp.Value;
-                if (dataBlock.StartPos == startPos && dataBlock.EndPos == endPos)
+                if (kvp.Value.StartPos == startPos && kvp.Value.EndPos == endPos)
                 {
+                    dataBlock = kvp.Value;
                     break;
                 }
             }
