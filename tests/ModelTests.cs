@@ -115,5 +115,13 @@ namespace Tests
             Assert.IsType<FAS_FC6A>(ladder.GetPlc().GetFunctionAreaSettings());
             Assert.Equal(1, ladder.GetRungCount());
         }
+
+        [Fact]
+        public void APlcOfAnUndefinedControllerTypeHasSettingsOfNoModel()
+        {
+            PLC plc = new PLC(EnumPLCTypes.Undefined);
+
+            Assert.Equal(-1, plc.GetFunctionAreaSettings().PLCExtension);
+        }
     }
 }

@@ -310,9 +310,9 @@ namespace WindLDR.DataClasses.PLCs
                     m_FunctionAreaSettings.FunctionAreaSettingsSize = 0x4800;
                     break;
                 case EnumPLCTypes.Undefined:
-                // In this branch m_FunctionAreaSettings has not been assigned, so UNDEFINED and
-                // any unlisted type reach this line with the field still at its default value.
+                // UNDEFINED and any unlisted type get the common settings of no model.
                 default:
+                    this.m_FunctionAreaSettings = new FunctionAreaSettings.FAS();
                     m_FunctionAreaSettings.PLCExtension = -1;
                     break;
             }
