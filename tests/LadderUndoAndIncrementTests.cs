@@ -7,6 +7,7 @@ using WindLDR.DataClasses;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
+using WindLDR.ScreenEntityManager;
 using Xunit;
 
 namespace Tests
@@ -70,6 +71,60 @@ namespace Tests
 
                 Assert.Equal(new[] { 1, 1, 2 }, Enumerable.Range(0, 3).Select(i => ladder.GetRung(i).GetLadderLines()));
             }
+        }
+
+        /// <summary>
+        /// Five rungs LOD I0 to LOD I4, their devices read back in order after Undo of a deletion
+        /// of rungs 2 to 4 done by the given action.
+        /// </summary>
+        private static string[] DevicesAfterUndoOfADeletion(System.Action<MainForm, Ladder> delete)
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            {
+                Ladder ladder = Field<Ladder>(form, "ladder");
+                for (int rung = 0; rung < 5; rung++)
+                {
+                    if (rung > 0) form.ExecuteCommand(MenuButtonOptions.EditAppendRung);
+                    CommandsTests.Place(form, Constant.MainProgramID, ladder.GetRung(rung), 0, new NormallyOpen(Point.Empty), "I000" + rung);
+                }
+                delete(form, ladder);
+                Assert.Equal(2, ladder.GetRungCount());
+                form.ExecuteCommand(MenuButtonOptions.EditUndo);
+                return Enumerable.Range(0, ladder.GetRungCount()).SelectMany(rung => Devices(ladder, rung)).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Rungs 2 to 4 selected from the bottom up, deleted and taken back with Undo, come back
+        /// in their places and order.
+        /// </summary>
+        [Fact]
+        public void UndoOfRungsDeletedAfterASelectionFromTheBottomUpPutsThemBackInOrder()
+        {
+            Assert.Equal(new[] { "I0000", "I0001", "I0002", "I0003", "I0004" }, DevicesAfterUndoOfADeletion((form, ladder) =>
+            {
+                ScreenManager screens = Field<ScreenManager>(form, "screenManager");
+                screens.UpdatePivotPoint(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(3), 0));
+                screens.ChangeSelectionArea(Constant.MainProgramID, CommandsTests.Cell(Constant.MainProgramID, ladder.GetRung(1), 0), 0, 0);
+                form.ExecuteCommand(MenuButtonOptions.EditDeleteRung);
+            }));
+        }
+
+        /// <summary>
+        /// A program's rung selection set with its start below its end (rung 4 to rung 2), deleted
+        /// and taken back with Undo, puts the rungs back from rung 2.
+        /// </summary>
+        [Fact]
+        public void UndoOfRungsDeletedFromASelectionWhoseStartIsTheHigherIndexPutsThemBackFromTheLowest()
+        {
+            Assert.Equal(new[] { "I0000", "I0001", "I0002", "I0003", "I0004" }, DevicesAfterUndoOfADeletion((form, ladder) =>
+            {
+                IProgram program = ladder.MainProgram;
+                program.SelectedStartRungIndex = 3;
+                program.SelectedEndRungIndex = 1;
+                program.IsSelectionRungList = true;
+                program.DeleteSelectedRungs(Field<ScreenManager>(form, "screenManager").GetUndoStack(Constant.MainProgramID));
+            }));
         }
 
         /// <summary>

@@ -808,16 +808,17 @@ namespace WindLDR.DataClasses
             int indexToDelete = selectedEndRungIndex >= selectedStartRungIndex ? selectedStartRungIndex : selectedEndRungIndex;
 
             // Rungs are removed from the highest index down so the lower indexes stay valid while
-            // removing. As a result the undo list holds the rungs in reverse order.
+            // removing. Each rung goes to the front of the undo list, so the list holds the rungs in
+            // their program order from the lowest deleted index, where undo puts them back.
             for (int index = selectedEndRungIndex >= selectedStartRungIndex ? selectedEndRungIndex : selectedStartRungIndex; index >= indexToDelete; index--)
             {
                 IRung rung = rungArray[index];
                 // Bookmarks are stripped from each rung before it is stored for undo.
                 rung.DeleteAllBookmarks();
-                undoRungList.Add(rung);
+                undoRungList.Insert(0, rung);
                 rungArray.RemoveAt(index);
             }
-            IActionDataItem actionDataItem = new ActionDataItem(UndoRedoActionType.RungDelete, this.selectedStartRungIndex, this.GetCurrentStartPostion(), undoRungList);
+            IActionDataItem actionDataItem = new ActionDataItem(UndoRedoActionType.RungDelete, indexToDelete, this.GetCurrentStartPostion(), undoRungList);
 
             currentUndoStack.PushItem(actionDataItem);
 
