@@ -269,5 +269,20 @@ namespace Tests
                 Assert.Equal(new[] { "D0000", "M0000", "D0020" }, placed[1].GetOperandList().Skip(1).Select(operand => operand.AllocationNumber));
             }
         }
+
+        /// <summary>
+        /// The ANST dialog given an instruction with no communication data at all loads with the
+        /// controller's name.
+        /// </summary>
+        [Fact]
+        public void TheAnstDialogLoadsWithEmptyCommunicationData()
+        {
+            using (MainForm form = CommandsTests.NewMainForm())
+            using (ANSTMainDialog dialog = new ANSTMainDialog(new WindLDR.TagManager.TagProvider(), -1))
+            {
+                dialog.LoadSymbol(new System.Collections.Generic.List<WindLDR.Globals.Structures.OperandStruct>(), new string[0]);
+                Assert.Equal(WindLDR.Globals.Functions.GlobalFunctions.CurrentPLC, Field<TextBox>(dialog, "txtTypeCPUModule").Text);
+            }
+        }
     }
 }

@@ -204,6 +204,7 @@ namespace WindLDR.DialogManager
         public void LoadSymbol(List<OperandStruct> operandStructList, string[] CommunicationData)
         {
             txtTypeCPUModule.Text = GlobalFunctions.CurrentPLC;
+            if (CommunicationData.Length == 0) return;
             // A null first entry marks an instruction with no stored data. Defaults then apply,
             // and the slot count is set as for a new instruction.
             if (CommunicationData[0] == null)
@@ -211,7 +212,6 @@ namespace WindLDR.DialogManager
                 UpdateSlotAccordingToPLC(operandStructList, true);
                 return;
             }
-            if (CommunicationData.Length == 0) return;
 
             try
             {
