@@ -125,5 +125,20 @@ namespace Tests
                 ((Button)dialog.Controls.Find("btnDialogCancel", true)[0]).PerformClick();
             }
         }
+
+        [Fact]
+        public void ACRLFTerminatorIsShownByTheCommunicationParametersAndKeptOnOK()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            // Format 0x93: 9600, even parity, 7 data bits, 1 stop bit, CR/LF; time-out 500 ms.
+            byte[] setting = { 0, 0, 0, 50, 0, 0x93, 0, 0 };
+            using (CommunicationParam dialog = new CommunicationParam { CommSetting = setting })
+            {
+                dialog.Show();
+                Assert.Equal("CR/LF", ((ComboBox)dialog.Controls.Find("m_cbxTerminatorCode", true)[0]).SelectedItem.ToString());
+                ((Button)dialog.Controls.Find("m_btnOK", true)[0]).PerformClick();
+            }
+            Assert.Equal(0x93, setting[5]);
+        }
     }
 }

@@ -310,8 +310,7 @@ namespace WindLDR.DialogManager
 					ReturnValue = cmbTerminatorCode_itemCR;
 					break;
 				case 1:
-					ReturnValue = new DevComponents.Editors.ComboItem() { Text = "CR/LF"};
-
+					ReturnValue = cmbTerminatorCode_itemCRLF;
 					break;
 				default:
 					ReturnValue = cmbTerminatorCode_itemCR;
@@ -419,6 +418,7 @@ namespace WindLDR.DialogManager
             this.m_cbxTimeOut = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.m_cbxTerminatorCode = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.cmbTerminatorCode_itemCR = new DevComponents.Editors.ComboItem();
+            this.cmbTerminatorCode_itemCRLF = new DevComponents.Editors.ComboItem();
             this.m_cbxStopBits = new DevComponents.DotNetBar.Controls.ComboBoxEx();
             this.cmbStopBit_item1 = new DevComponents.Editors.ComboItem();
             this.cmbStopBit_Item2 = new DevComponents.Editors.ComboItem();
@@ -498,7 +498,8 @@ namespace WindLDR.DialogManager
             this.m_cbxTerminatorCode.FormattingEnabled = true;
             this.m_cbxTerminatorCode.ItemHeight = 15;
             this.m_cbxTerminatorCode.Items.AddRange(new object[] {
-            this.cmbTerminatorCode_itemCR});
+            this.cmbTerminatorCode_itemCR,
+            this.cmbTerminatorCode_itemCRLF});
             this.m_cbxTerminatorCode.Location = new System.Drawing.Point(237, 132);
             this.m_cbxTerminatorCode.Name = "m_cbxTerminatorCode";
             this.m_cbxTerminatorCode.Size = new System.Drawing.Size(121, 21);
@@ -507,6 +508,10 @@ namespace WindLDR.DialogManager
             // cmbTerminatorCode_itemCR
             // 
             this.cmbTerminatorCode_itemCR.Text = "CR";
+            // 
+            // cmbTerminatorCode_itemCRLF
+            // 
+            this.cmbTerminatorCode_itemCRLF.Text = "CR/LF";
             // 
             // m_cbxStopBits
             // 
@@ -773,6 +778,7 @@ namespace WindLDR.DialogManager
         private DevComponents.Editors.ComboItem cmbStopBit_item1;
         private DevComponents.Editors.ComboItem cmbStopBit_Item2;
         private DevComponents.Editors.ComboItem cmbTerminatorCode_itemCR;
+        private DevComponents.Editors.ComboItem cmbTerminatorCode_itemCRLF;
         private DevComponents.DotNetBar.LabelX m_lblTerminatorCode;
         private DevComponents.DotNetBar.LabelX lbl_StopBits;
         private DevComponents.DotNetBar.LabelX m_lblDataBits;
