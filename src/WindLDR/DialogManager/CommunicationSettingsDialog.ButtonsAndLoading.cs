@@ -323,11 +323,11 @@ namespace WindLDR.DialogManager
             }
             else if (defaultSerialSettings.ParitySelected == CommunicationSettings.Parity.None)
             {
-                cmbParity.SelectedItem = parityOddMultilingual;
+                cmbParity.SelectedItem = parityNoneMultilingual;
             }
             else
             {
-                cmbParity.SelectedItem = parityNoneMultilingual;
+                cmbParity.SelectedItem = parityOddMultilingual;
             }
 
             nudSerialTimeout.Value = defaultSerialSettings.TimeOut;
