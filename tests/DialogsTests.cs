@@ -474,5 +474,22 @@ namespace Tests
 
             Assert.Equal("0", start);
         }
+
+        /// <summary>
+        /// The operand data editor's memory reads D0005 written as 1000 back by words as 1000.
+        /// </summary>
+        [Fact]
+        public void TheOperandDataEditorsMemoryReadsWordsAbove255Whole()
+        {
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            Type memoryType = typeof(OperandDataEditDialog).GetNestedType("OperandBackupDeviceMemory", flags);
+            object memory = Activator.CreateInstance(memoryType, true);
+            memoryType.GetMethod("WriteWord", new[] { typeof(EnumOperandTypes), typeof(int), typeof(uint) }).Invoke(memory, new object[] { EnumOperandTypes.DataRegister, 5, 1000u });
+            System.Reflection.MethodInfo readNWord = memoryType.GetMethod("ReadNWord");
+            System.Collections.IList words = (System.Collections.IList)Activator.CreateInstance(readNWord.GetParameters()[3].ParameterType);
+
+            Assert.True((bool)readNWord.Invoke(memory, new object[] { EnumOperandTypes.DataRegister, 5, 1, words }));
+            Assert.Equal(1000, Convert.ToInt32(words[0]));
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace WindLDR.DialogManager
                 }
             }
 
-            public bool ReadNWord(EnumOperandTypes operandType, int allocationNumber, int dataSize, List<Byte> lstData)
+            public bool ReadNWord(EnumOperandTypes operandType, int allocationNumber, int dataSize, List<UInt16> lstData)
             {
                 List<Byte> lstResult = new List<Byte>();
 
@@ -45,7 +45,7 @@ namespace WindLDR.DialogManager
                         // MakeWord gets the second byte of each pair first, so the two bytes of a
                         // word are swapped when combined. lstData is only appended to, so the
                         // caller supplies an empty list.
-                        lstData.Add((byte)(GlobalFunctions.MakeWord(lstResult[i * 2 + 1], lstResult[i * 2])));
+                        lstData.Add(GlobalFunctions.MakeWord(lstResult[i * 2 + 1], lstResult[i * 2]));
                     }
                 }
 
