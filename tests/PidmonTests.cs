@@ -8,7 +8,9 @@ using MonitorSimulationManager.MonitorSimulationManager;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.ExpansionModules;
 using WindLDR.DataClasses.Instructions.AdvancedInstructions;
+using WindLDR.DataClasses.PLCs.FunctionAreaSettings;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -36,12 +38,10 @@ namespace Tests
 
         /// <summary>
         /// "LOD M8120, PID D0100 M0100 M0200 D0107" (the PID's devices and settings from its
-        /// dialog, its process variable the data register S1) converted and simulated; the PID
-        /// monitor opens as the PIDA monitor, and the manipulated variable written into S1+1 of the
-        /// simulated controller shows in its MV box and its table.
+        /// dialog, then changed by configure) converted and simulated; the PID monitor opens as
+        /// the PIDA monitor and runs, every 500 ms a tick is handed to onTick, until the last.
         /// </summary>
-        [Fact]
-        public void ThePidMonitorShowsTheSimulatedMvLive()
+        private static Form RunPidaMonitor(Action<Ladder, PIDTouchSettings> configure, int ticks, Action<Form, LADMonitorSimulationManager, int> onTick)
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
@@ -56,8 +56,6 @@ namespace Tests
             screenManager.AddMainScreen(Constant.MainProgramID, null, new Rectangle(0, 0, 800, 600), ladder);
             LADMonitorSimulationManager simulation = null;
             Form monitor = null;
-            string shownMV = null;
-            object tableMV = null;
             Exception error = null;
 
             System.Threading.Thread thread = new System.Threading.Thread(() =>
@@ -81,7 +79,7 @@ namespace Tests
                     dialogTimer.Start();
                     int command = CursorTypes.PIDA;
                     new dialogManager().ShowInstructionDialog(ref command, -1, ref operands, provider, ref settings, 0, ladder);
-                    ((PIDTouchSettings)settings).PIDTouchInputSettings.AnalogInput = false;
+                    configure(ladder, (PIDTouchSettings)settings);
 
                     LadderPreferences preferences = WindLDROptionsData.LadderPreferences;
                     Func<int, Point> cell = column => new Point((int)(preferences.GetReferenceArea().X + preferences.GetRungElementWidth() * (column + 0.5)),
@@ -104,18 +102,13 @@ namespace Tests
                     new dialogManager().ShowPIDMonitor(null, simulation, pidInstructions, provider, ladder);
                     monitor = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "PIDAMonitor");
 
-                    int ticks = 0;
+                    int tick = 0;
                     Timer timer = new Timer { Interval = 500 };
                     timer.Tick += (s, e) =>
                     {
-                        if (++ticks == 2)
-                        {
-                            simulation.WriteOperandNewValue("D0101", MonitorTypes.Word, "60", true);
-                        }
-                        if (ticks < 8) return;
+                        onTick(monitor, simulation, ++tick);
+                        if (tick < ticks) return;
                         timer.Stop();
-                        shownMV = Field<Control>(monitor, "txtMV").Text;
-                        tableMV = Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(monitor, "functionTableGridViewList").PrimaryGrid.Rows[1].Cells[3].Value;
                         monitor.Close();
                     };
                     timer.Start();
@@ -133,9 +126,59 @@ namespace Tests
 
             Assert.True(ended, "the monitor did not close");
             Assert.True(error == null, error?.ToString());
+            return monitor;
+        }
+
+        /// <summary>
+        /// With the PV from a data register, the manipulated variable written into S1+1 of the
+        /// simulated controller shows in the monitor's MV box and its table.
+        /// </summary>
+        [Fact]
+        public void ThePidMonitorShowsTheSimulatedMvLive()
+        {
+            string shownMV = null;
+            object tableMV = null;
+            Form monitor = RunPidaMonitor((ladder, settings) => settings.PIDTouchInputSettings.AnalogInput = false, 8, (form, simulation, tick) =>
+            {
+                if (tick == 2)
+                {
+                    simulation.WriteOperandNewValue("D0101", MonitorTypes.Word, "60", true);
+                }
+                if (tick == 8)
+                {
+                    shownMV = Field<Control>(form, "txtMV").Text;
+                    tableMV = Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl>(form, "functionTableGridViewList").PrimaryGrid.Rows[1].Cells[3].Value;
+                }
+            });
+
             Assert.IsType<PIDAMonitor>(monitor);
             Assert.Equal("60", shownMV);
             Assert.Equal("60", Convert.ToString(tableMV));
         }
+
+        /// <summary>
+        /// With the PV from AI002, channel 1 of a thermocouple cartridge (FC6A-PJ2CP) in slot 1 set
+        /// to type K in Celsius, the table's alarm 3 hysteresis row (row 24) is edited in tenths,
+        /// 0.1 to 6553.5.
+        /// </summary>
+        [Fact]
+        public void AnAlarmHysteresisOfACelsiusPvIsEditedInTenths()
+        {
+            DevComponents.DotNetBar.SuperGrid.GridNumericUpDownEditControl hysteresis = null;
+            RunPidaMonitor((ladder, settings) =>
+            {
+                ladder.FC6AExpansionModulesInfo.FC6AAnalogCartridgeList[0] = new FC6AAnalogCartridgeModule("FC6A-PJ2CP");
+                ((IFASforExpansionModule)ladder.GetPlc().GetFunctionAreaSettings()).AnalogCartridgesSettings1[2] = 0x23;
+                settings.PIDTouchInputSettings.AnalogInput = true;
+                settings.PIDTouchInputSettings.ModuleTypeForInputTab = 0;
+                settings.PIDTouchInputSettings.CmbAnalogInput = 2;
+            }, 1, (form, simulation, tick) => hysteresis = (DevComponents.DotNetBar.SuperGrid.GridNumericUpDownEditControl)
+                ((DevComponents.DotNetBar.SuperGrid.GridRow)Field<DevComponents.DotNetBar.SuperGrid.GridPanel>(form, "functionTableGrid").Rows[24]).Cells[2].EditControl);
+
+            Assert.Equal(1, hysteresis.DecimalPlaces);
+            Assert.Equal(0.1m, hysteresis.Increment);
+            Assert.Equal(0.1m, hysteresis.Minimum);
+        }
+
     }
 }

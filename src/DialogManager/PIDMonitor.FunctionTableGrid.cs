@@ -643,22 +643,21 @@ namespace DialogManager {
                         this.functionTableGrid.Rows[row].Cells[1].Value = AdditionalHysrterisis;
 
 
-                        // DecimalPlaces and Increment are set on the previous row's editor first.
-                        // The editor created afterwards for this row does not receive those values
-                        // here.
+                        // DecimalPlaces and Increment are set on this row's editor, after it is
+                        // fetched, so the alarm value row above keeps its own.
                         if (this.enumPVDatatype == EnumAnalogCartridgeDataType.BCD4 || this.enumPVDatatype == EnumAnalogCartridgeDataType.INT4)
                         {
-                            doubleInputCell.DecimalPlaces = 1;
-                            doubleInputCell.Increment = 0.1m;
                             // INT4 and BCD4 hysteresis ranges from 0.1 to 6553.5; the other types
                             // range from 1 to 65535. A zero hysteresis cannot be entered.
                             this.SetDoubleInputCurrentValue(out cell, out doubleInputCell, row, 2, 0.1m, 6553.5m);
+                            doubleInputCell.DecimalPlaces = 1;
+                            doubleInputCell.Increment = 0.1m;
                         }
                         else
                         {
+                            this.SetDoubleInputCurrentValue(out cell, out doubleInputCell, row, 2, 1, 65535);
                             doubleInputCell.DecimalPlaces = 0;
                             doubleInputCell.Increment = 1;
-                            this.SetDoubleInputCurrentValue(out cell, out doubleInputCell, row, 2, 1, 65535);
                         }
 
                         this.SetIntegerInputCurrentValue(out cell, out intInputCell, row, 3);

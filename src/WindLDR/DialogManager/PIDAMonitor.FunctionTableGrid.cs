@@ -558,15 +558,15 @@ namespace WindLDR.DialogManager
 							// 6553.5. Other types use whole numbers from 1 to 65535.
 							if(this.strPVDatatype==xmlResourceManager.GetMLString("TEMP_MODULE_FAHRENHEIT") || this.strPVDatatype == xmlResourceManager.GetMLString("TEMP_MODULE_CELSIUS"))
 							{
+								this.SetDoubleInputCurrentValue(out gridCell, out dblValueControl, itemRowIndex, 2, 0.1M, 6553.5M);
 								dblValueControl.DecimalPlaces = 1;
 								dblValueControl.Increment = 0.1M;
-								this.SetDoubleInputCurrentValue(out gridCell, out dblValueControl, itemRowIndex, 2, 0.1M, 6553.5M);
 							}
 							else
 							{
+								this.SetDoubleInputCurrentValue(out gridCell, out dblValueControl, itemRowIndex, 2, 1, 65535);
 								dblValueControl.DecimalPlaces = 0;
 								dblValueControl.Increment = 1;
-								this.SetDoubleInputCurrentValue(out gridCell, out dblValueControl, itemRowIndex, 2, 1, 65535);
 							}
 							SetIntegerInputCurrentValue(out gridCell, out intValueControl, itemRowIndex, 3);
 							intValueControl.MinValue = 0;
