@@ -39,9 +39,10 @@ namespace Tests
         /// <summary>
         /// "LOD M8120, PID D0100 M0100 M0200 D0107" (the PID's devices and settings from its
         /// dialog, then changed by configure) converted and simulated; the PID monitor opens as
-        /// the PIDA monitor and runs, every 500 ms a tick is handed to onTick, until the last.
+        /// the PIDA monitor (or, with v2, as the PIDA monitor's second version) and runs, every
+        /// 500 ms a tick is handed to onTick, until the last.
         /// </summary>
-        private static Form RunPidaMonitor(Action<Ladder, PIDTouchSettings> configure, int ticks, Action<Form, LADMonitorSimulationManager, int> onTick)
+        private static Form RunPidaMonitor(Action<Ladder, PIDTouchSettings> configure, int ticks, Action<Form, LADMonitorSimulationManager, int> onTick, bool v2 = false)
         {
             ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
             GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
@@ -99,8 +100,15 @@ namespace Tests
                     {
                         { new[] { "PID D0100 <" + ladder.GetProgramIDName(Constant.MainProgramID) + ">", "0" }, pid }
                     };
-                    new dialogManager().ShowPIDMonitor(null, simulation, pidInstructions, provider, ladder);
-                    monitor = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "PIDAMonitor");
+                    if (v2)
+                    {
+                        monitor = new global::DialogManager.PIDAMonitorV2(simulation, pidInstructions, provider, ladder);
+                    }
+                    else
+                    {
+                        new dialogManager().ShowPIDMonitor(null, simulation, pidInstructions, provider, ladder);
+                        monitor = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "PIDAMonitor");
+                    }
 
                     int tick = 0;
                     Timer timer = new Timer { Interval = 500 };
@@ -180,5 +188,24 @@ namespace Tests
             Assert.Equal(0.1m, hysteresis.Minimum);
         }
 
+        /// <summary>
+        /// In the PIDA monitor's second version, an MV to AQ002, channel 1 of an analog output
+        /// cartridge (FC6A-PK2AV) in slot 1 set to 4 to 20mA, takes that channel's signal type.
+        /// </summary>
+        [Fact]
+        public void TheSecondPidaMonitorTakesTheMvSignalTypeFromTheOutputCartridge()
+        {
+            Form monitor = RunPidaMonitor((ladder, settings) =>
+            {
+                ladder.FC6AExpansionModulesInfo.FC6AAnalogCartridgeList[0] = new FC6AAnalogCartridgeModule("FC6A-PK2AV");
+                ((IFASforExpansionModule)ladder.GetPlc().GetFunctionAreaSettings()).AnalogCartridgesSettings1[2] = 0x02;
+                settings.PIDTouchInputSettings.AnalogInput = false;
+                settings.PIDTouchOutputSettingss.AnalogOutput = true;
+                settings.PIDTouchOutputSettingss.ModuleTypeForOutput = 0;
+                settings.PIDTouchOutputSettingss.CmbAnalogOutput = 2;
+            }, 1, (form, simulation, tick) => { }, true);
+
+            Assert.Equal("4 to 20mA DC", Field<string>(monitor, "mvSignalType"));
+        }
     }
 }

@@ -208,10 +208,10 @@ namespace DialogManager
                     // or unreadable selection gives −1.
                     int analogOutputDeviceAddress = getAnalogInputAddress(Convert.ToString(cmbAnalogOutput.SelectedItem));
 
-                    // The output offset is measured from the start of the built-in output range.
+                    // The output offset is measured from the start of the cartridge output range.
                     // It then picks cartridge 0 or 1 and channel 2 or 3, in the same way as the
-                    // input.
-                    int analogOutputAddressStart = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.CPUBuiltIn)[0];
+                    // input; a built-in output falls before that range and matches no case.
+                    int analogOutputAddressStart = PLCTypeDependentFunctionality.Instance.GetAnalogOutputAddressRange(EnumModuleTypesOfAnalogOutputForPIDs.Cartridge)[0];
                     int outputaddress = analogOutputDeviceAddress - analogOutputAddressStart;
 
                     // Only the PK2AV and PK2AW types have output channel settings applied. Other
