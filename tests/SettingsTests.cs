@@ -96,6 +96,56 @@ namespace Tests
             Assert.Equal(new[] { "-10 to +10V DC", "Optional range", "100", "500" }, shown.Select(Convert.ToString));
         }
 
+        [Fact]
+        public void AnAnalogModulesDeviceAllocationListsItsDataRegistersAndWriteRelays()
+        {
+            string[] listed = null;
+            bool clicked = false;
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            using (FC6AExpansionModulesDialog dialog = new FC6AExpansionModulesDialog(ladder, tagProvider))
+            {
+                Timer timer = new Timer { Interval = 300 };
+                dialog.Show();
+                ((ComboBox)dialog.Controls["cmbSlot1"]).SelectedItem = "FC6A-K2A1";
+                timer.Tick += (s, e) =>
+                {
+                    FC6AAnalogModuleConfigurationDialog analog = Application.OpenForms.OfType<FC6AAnalogModuleConfigurationDialog>().FirstOrDefault();
+                    Form allocation = Application.OpenForms.OfType<global::DialogManager.DataRegisterAllocation>().FirstOrDefault();
+                    if (allocation != null)
+                    {
+                        listed = AllControls(allocation).OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToArray();
+                        allocation.Close();
+                    }
+                    else if (analog != null && clicked)
+                    {
+                        timer.Stop();
+                        analog.Close();
+                    }
+                    else if (analog != null)
+                    {
+                        // D0000 with its parameter registers, and M0 as the relay for writing parameters.
+                        clicked = true;
+                        ((DevComponents.DotNetBar.Controls.CheckBoxX)analog.Controls.Find("chkInvertWithQuery", true)[0]).Checked = true;
+                        analog.Controls.Find("txtRelayForWriteParameter", true)[0].Text = "M0";
+                        // Clicked after this tick returns, so the timer still ticks while the list is open.
+                        analog.BeginInvoke(new Action(((Button)analog.Controls.Find("btnDeviceAllocation", true)[0]).PerformClick));
+                    }
+                };
+                timer.Start();
+                ((Button)dialog.Controls["btnConfigure1"]).PerformClick();
+                timer.Dispose();
+            }
+
+            Assert.Contains("D0000", listed);
+            Assert.Equal(new[] { "M0000", "M0001", "M0002" }, listed.Where(d => d.StartsWith("M")));
+        }
+
         /// <summary>Clicks the button of an open box or file dialog whose text starts with one of <paramref name="texts"/>.</summary>
         private static bool ClickButton(Form form, params string[] texts)
         {

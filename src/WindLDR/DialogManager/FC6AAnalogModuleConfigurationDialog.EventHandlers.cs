@@ -444,7 +444,7 @@ namespace WindLDR.DialogManager
                                                                        3u);
 
             // 'Control Relay for Write Parameter' cannot be of type DS(D)
-            if (isValidRangeInternalRelay && GlobalFunctions.GetOperandTypeFromAllocationNumber(strDeviceAllocation) == EnumOperandTypes.DataRegister)
+            if (isValidRangeInternalRelay && GlobalFunctions.GetOperandTypeFromAllocationNumber(strControlRelay) == EnumOperandTypes.DataRegister)
             {
                 isValidRange = isValidRangeInternalRelay = false;
             }
