@@ -33,9 +33,9 @@ namespace Tests
             return (FAS_FC6A_Book)ladder.GetPlc().GetFunctionAreaSettings();
         }
 
-        private static FC6ADialog OpenDialog(FAS_FC6A fas, Ladder ladder)
+        private static FC6ADialog OpenDialog(FAS_FC6A fas, Ladder ladder, IRemoteHostList remoteHosts = null)
         {
-            IRemoteHostList remoteHosts = new RemoteHostList();
+            remoteHosts = remoteHosts ?? new RemoteHostList();
             TagProvider tagProvider = new TagProvider();
             tagProvider.AddSymbolTable(new SymbolTable(-1));
             FC6ADialog dialog = new FC6ADialog(fas, FASTab.EthernetPort1, new Hashtable(), ref remoteHosts, tagProvider, ladder, false);
@@ -95,6 +95,35 @@ namespace Tests
 
             Assert.True(fas.EnableFTPServer);
             Assert.Equal(300u, fas.TimeoutFTPServer);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ARemoteHostsPortChangedInTheDialogIsInTheProjectsListAfterOK(bool bookDialog)
+        {
+            FAS_FC6A_Book fas = NewFC6ABookProjectSettings(out Ladder ladder);
+            IRemoteHostList remoteHosts = new RemoteHostList();
+            remoteHosts.AddRemoteHost("192.168.1.5", 502, "meter");
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            using (Form dialog = bookDialog ? new FC6BBookFASDialog(fas, FASTab.RunStopControl, new Hashtable(), ref remoteHosts, tagProvider, ladder, false) : OpenDialog(fas, ladder, remoteHosts))
+            {
+                if (bookDialog)
+                {
+                    ((FC6BBookFASDialog)dialog).GetFC6AFASEvent += settings => { };
+                    dialog.Show();
+                }
+                // Refilled as the connection settings page does after a client's settings: a new port, the same host count.
+                IRemoteHostList edited = CommandsTests.Field<IRemoteHostList>(dialog, "remoteHostListLocal");
+                edited.ClearAllRemoteHosts();
+                edited.AddRemoteHost("192.168.1.5", 503, "meter");
+
+                Find<Button>(dialog, "btnDialogOK").PerformClick();
+            }
+
+            Assert.Equal(1, remoteHosts.GetNumberOfRemoteHosts());
+            Assert.Equal((ushort)503, remoteHosts.GetRemoteHost(0).Port);
         }
     }
 }

@@ -491,14 +491,11 @@ namespace WindLDR.DialogManager
             {
                 htModbusInfoActual.Add(de.Key, de.Value);
             }
-            if (remoteHostListActual.GetNumberOfRemoteHosts() != remoteHostListLocal.GetNumberOfRemoteHosts())
+            remoteHostListActual.ClearAllRemoteHosts();
+            for (int i = 0; i < remoteHostListLocal.GetNumberOfRemoteHosts(); i++)
             {
-                remoteHostListActual.ClearAllRemoteHosts();
-                for (int i = 0; i < remoteHostListLocal.GetNumberOfRemoteHosts(); i++)
-                {
-                    IRemoteHost remotehost = remoteHostListLocal.GetRemoteHost(i);
-                    remoteHostListActual.AddRemoteHost(remotehost.Host, remotehost.Port, remotehost.Comment, remotehost.EthernetPortNumber);
-                }
+                IRemoteHost remotehost = remoteHostListLocal.GetRemoteHost(i);
+                remoteHostListActual.AddRemoteHost(remotehost.Host, remotehost.Port, remotehost.Comment, remotehost.EthernetPortNumber);
             }
 
             GetFC6AFASEvent?.Invoke(objFAS);

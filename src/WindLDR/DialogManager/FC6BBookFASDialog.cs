@@ -311,16 +311,13 @@ namespace WindLDR.DialogManager
                     htModbusInfoActual.Add(de.Key, de.Value);
                 }
 
-                // The caller's list is rebuilt from the local copy only when the two host counts
-                // differ.
-                if (remoteHostListActual.GetNumberOfRemoteHosts() != remoteHostListLocal.GetNumberOfRemoteHosts())
+                // The caller's list is rebuilt from the local copy, so edited hosts reach it as
+                // well as added or removed ones.
+                remoteHostListActual.ClearAllRemoteHosts();
+                for (int i = 0; i < remoteHostListLocal.GetNumberOfRemoteHosts(); i++)
                 {
-                    remoteHostListActual.ClearAllRemoteHosts();
-                    for (int i = 0; i < remoteHostListLocal.GetNumberOfRemoteHosts(); i++)
-                    {
-                        IRemoteHost remotehost = remoteHostListLocal.GetRemoteHost(i);
-                        remoteHostListActual.AddRemoteHost(remotehost.Host, remotehost.Port, remotehost.Comment, remotehost.EthernetPortNumber);
-                    }
+                    IRemoteHost remotehost = remoteHostListLocal.GetRemoteHost(i);
+                    remoteHostListActual.AddRemoteHost(remotehost.Host, remotehost.Port, remotehost.Comment, remotehost.EthernetPortNumber);
                 }
 
                 // The event is raised without a null check, so a subscriber must be attached
