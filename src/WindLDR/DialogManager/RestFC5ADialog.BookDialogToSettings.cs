@@ -784,11 +784,12 @@ namespace WindLDR.DialogManager
                 ((FAS_FC5A_Book)objFAS).DecimalSymbol = decimalsymbol;
 
                 // The separator is derived from the decimal-symbol combo: a comma decimal symbol
-                // means a comma separator, and anything else means TAB.
+                // means a semicolon separator, as the separator box shows, and anything else means
+                // TAB.
                 EnumEmailSeperator seperator = EnumEmailSeperator.TabChar;
                 if (cmbDecimalSymbol.SelectedItem.ToString() == xmlResourceManager.GetMLString("DECIMAL_SYMBOL_COMMA"))
                 {
-                    seperator = EnumEmailSeperator.Comma;
+                    seperator = EnumEmailSeperator.Semicolon;
                 }
                 ((FAS_FC5A_Book)objFAS).Seperator = seperator;
 
