@@ -485,11 +485,10 @@ namespace Tests
             Type memoryType = typeof(OperandDataEditDialog).GetNestedType("OperandBackupDeviceMemory", flags);
             object memory = Activator.CreateInstance(memoryType, true);
             memoryType.GetMethod("WriteWord", new[] { typeof(EnumOperandTypes), typeof(int), typeof(uint) }).Invoke(memory, new object[] { EnumOperandTypes.DataRegister, 5, 1000u });
-            System.Reflection.MethodInfo readNWord = memoryType.GetMethod("ReadNWord");
-            System.Collections.IList words = (System.Collections.IList)Activator.CreateInstance(readNWord.GetParameters()[3].ParameterType);
+            List<ushort> words = new List<ushort>();
 
-            Assert.True((bool)readNWord.Invoke(memory, new object[] { EnumOperandTypes.DataRegister, 5, 1, words }));
-            Assert.Equal(1000, Convert.ToInt32(words[0]));
+            Assert.True((bool)memoryType.GetMethod("ReadNWord").Invoke(memory, new object[] { EnumOperandTypes.DataRegister, 5, 1, words }));
+            Assert.Equal(1000, words[0]);
         }
     }
 }
