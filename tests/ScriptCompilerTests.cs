@@ -65,6 +65,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AnErrorWithoutItsOwnCodeKeepsItsText()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+
+            Assert.Equal(0, Compile("STRCMP([D0010], [D0020]);\n", errors, out code));
+            Assert.EndsWith("= expected", errors.Single().message);
+        }
+
+        [Fact]
         public void ContinueInAForLoopStillRunsTheStep()
         {
             var errors = new List<ScriptCompilationError>();

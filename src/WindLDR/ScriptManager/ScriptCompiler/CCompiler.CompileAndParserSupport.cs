@@ -857,6 +857,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                 default:
                     {
                         str = xmlResourceManager.GetMLString("SYNTAX_ERROR_0", "Syntax ERROR");
+                        err.message = string.Format(str + ": {0}", a_sAddInfo);
                     }
                     break;
             }
