@@ -1112,9 +1112,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
                         switch (oper_type)
                         {
-                            // Greater-or-equal is emitted as the greater-or-equal opcode followed
-                            // by NOT, so its result is inverted before use. Keep the pair
-                            // together; dropping the NOT flips the result.
+                            // Less-or-equal is emitted as the greater-than opcode followed by NOT,
+                            // so its result is inverted before use. Keep the pair together;
+                            // dropping the NOT flips the result.
                             case (int)eTokenId.T_LE:                 // <= : not (a > b)
                                 if (1 == type.m_bSigned)
                                 {
@@ -1153,9 +1153,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
-                            // Greater-than emits the same greater-or-equal opcode as the >= case
-                            // but without the trailing NOT; the difference between the two cases
-                            // is only that NOT.
+                            // Greater-than emits the same greater-than opcode as the <= case but
+                            // without the trailing NOT; the difference between the two cases is
+                            // only that NOT.
                             case TOK_GT:                 // >
                                 if (1 == type.m_bSigned)
                                 {
@@ -1172,8 +1172,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                     throw new error((int)eErrorCode.TYPE_ERROR, _pStr);
                                 }
                                 break;
-                            // Less-than mirrors the >= case: the less-or-equal opcode followed by
-                            // NOT.
+                            // Less-than mirrors the >= case: the same greater-or-equal opcode
+                            // followed by NOT.
                             case TOK_LT:                 // <
                                 if (1 == type.m_bSigned)
                                 {
