@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Data;
 using Data.Core;
 using TCE.ICore.Data;
@@ -138,6 +139,28 @@ namespace Tests
             Assert.Equal(2, document.LDRCRefTable.Rows.Count);
             Assert.Equal("1", document.LDRCRefTable.Rows[0][2]);
             Assert.Equal("4", document.LDRCRefTable.Rows[1][2]);
+        }
+
+        /// <summary>
+        /// A device used on a screen (a use of type 1) and in a ladder rung: each use has its row,
+        /// the screen's in the screen table.
+        /// </summary>
+        [Fact]
+        public void AScreenUseOfADeviceIsListedBesideItsLadderUse()
+        {
+            DocumentManager docMgr = OpenProgram(typeof(CRefDocument), new ProgramFile("Main") { HostPLCName = "FC6A", Section = "PLCDEVICE", TagFileName = "Main.tag", XRefFileName = "Main.xref", Type = 2 });
+            DeviceInfoV2 used = new DeviceInfoV2() { symbolName = "M0010", usedCount = 1 };
+            used.lstCrossReferenceData.Add(new CrossReferenceDataV2() { programID = 2, programName = "Main", rungNo = 4, lineNo = 1, instName = "OUT", operandValue = "M0010" });
+            CRefDocument document = (CRefDocument)docMgr.Documents["Main"];
+            document.RefreshCRW(new List<DeviceInfoV2>() { used });
+            Device_CrossREF screen = new Device_CrossREF("M0010");
+            screen.CrossRefList.Add(new CrossReference_CrossREF() { Type = 1, ProgramID = 1, ProgramName = "Screen 1" });
+            document.AddCrossRef(screen);
+
+            document.DisplayCRWInformation(new Device_CrossREF("M0010"));
+
+            Assert.Equal("Screen 1", Assert.Single(document.WNVCRefTable.Rows.Cast<System.Data.DataRow>())[1]);
+            Assert.Equal("4", Assert.Single(document.LDRCRefTable.Rows.Cast<System.Data.DataRow>())[2]);
         }
     }
 }

@@ -167,7 +167,7 @@ namespace Data.Core
             int columnIndex = 0;
             // Type 2 rows go to the ladder table and every other type goes to the screen table.
             // Values are written by position, so the order here must match the column order in
-            // CreateCRefTableSchema.
+            // CreateCRefTableSchema; the screen table takes the first five of them.
             foreach (CrossReference_CrossREF item in activeDevice.CrossRefList)
             {
                 columnIndex = 0;
@@ -201,16 +201,6 @@ namespace Data.Core
                     row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToString(item.Rung);
                     row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToString(item.Line);
                     row[columnIndex++] = item.Symbol;
-                    row[columnIndex++] = item.Operand;
-                    row[columnIndex++] = item.DataType;
-                    row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToString(item.Rep);
-                    row[columnIndex++] = item.Commented;
-                    row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToStringFromPoint(item.PointX, item.PointY);
-                    row[columnIndex++] = item.fbdPrgramName;
-                    row[columnIndex++] = item.blockType;
-                    row[columnIndex++] = item.fbdDeviceAddress;
-                    row[columnIndex++] = item.parameterName;
-                    row[columnIndex++] = item.fbdDataType;
                     wnvcrefTable.Rows.Add(row);
                 }
             }
@@ -258,16 +248,6 @@ namespace Data.Core
                     row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToString(item.Rung);
                     row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToString(item.Line);
                     row[columnIndex++] = item.Symbol;
-                    row[columnIndex++] = item.Operand;
-                    row[columnIndex++] = item.DataType;
-                    row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToString(item.Rep);
-                    row[columnIndex++] = item.Commented;
-                    row[columnIndex++] = CrossReferenceGlobalFunctions.ConvertToStringFromPoint(item.PointX, item.PointY);
-                    row[columnIndex++] = item.fbdPrgramName;
-                    row[columnIndex++] = item.blockType;
-                    row[columnIndex++] = item.fbdDeviceAddress;
-                    row[columnIndex++] = item.parameterName;
-                    row[columnIndex++] = item.fbdDataType;
                     wnvcrefTable.Rows.Add(row);
                 }
             }
