@@ -156,10 +156,10 @@ namespace WindLDR.Serialization
                 ProcessValues(strSetting, strValue, streamWriter);
 
                 // This lookup runs for every client before the key check further down. A missing
-                // key throws, and a value that is not a List<ushort> becomes null.
-                List<ushort> rangeMemory = htModbusInfo[(byte)(i + 8)] as List<ushort>;
+                // key, or a value that is not a List<ushort>, gives null and skips the block below.
+                List<ushort> rangeMemory = htModbusInfo[i + 8] as List<ushort>;
 
-                if ((fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient || (fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.UserUDP)
+                if (rangeMemory != null && ((fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.ModbusClient || (fas as FAS_FC5A_Book).ClientConnections[i].GetCommunicationMode() == ConnectionSettings.CommunicationMode.UserUDP))
                 {
                     // GetRange over the full count gives a shallow copy of the range list to pass
                     // to ModbusComSettingInfo, so the list held in htModbusInfo is not the one
@@ -222,11 +222,11 @@ namespace WindLDR.Serialization
                         if (htModbusInfo.Count.Equals(0))
                             continue;
 
-                        if (!htModbusInfo.ContainsKey((byte)(i + 8)))
+                        if (!htModbusInfo.ContainsKey(i + 8))
                             continue;
 
                         {
-                            rangeMemory = htModbusInfo[(byte)(i + 8)] as List<ushort>;
+                            rangeMemory = htModbusInfo[i + 8] as List<ushort>;
 
                             listRangeMemory = rangeMemory.GetRange(0, rangeMemory.Count);
 
