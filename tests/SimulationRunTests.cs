@@ -64,6 +64,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// HTOA reads one source word and writes count words: with 4 digits of D7999 (6699, 0x1A2B)
+        /// into D0000 it writes '1', 'A', '2', 'B'; into D7998, where 4 words run past the data
+        /// registers, it writes nothing.
+        /// </summary>
+        [Fact]
+        public void HexToAsciiChecksTheRangeOfItsDestinationNotOfItsSource()
+        {
+            var (manager, simPLC) = Download(Convert(EnumPLCTypes.FC6A_C24XXXE, "LOD I0000", "MOV ", "6699", "D7999",
+                "LOD I0000", "HTOA ", "D7999", "4", "D0000", "LOD I0000", "HTOA ", "D0000", "4", "D7998").ladder);
+            manager.WriteOneBitOperand(new MonitorOperand("I0000"), true);
+            simPLC.RunProcess();
+
+            Assert.Equal(new[] { 0x31, 0x41, 0x32, 0x42 }, new[] { "D0000", "D0001", "D0002", "D0003" }.Select(d => (int)manager.ReadWordOperand(new MonitorOperand(d))));
+            Assert.Equal(0, (int)manager.ReadWordOperand(new MonitorOperand("D7998")));
+        }
+
+        /// <summary>
         /// A MOV set to Double (D), converted as MOV(D), moves 3000000000 into D10/D11 as an
         /// unsigned double word: 45776 (0xB2D0) and 24064 (0x5E00).
         /// </summary>

@@ -79,10 +79,9 @@ namespace WindLDR.MonitorSimulationManager.Simulation
                                 simulatorPLC.UserProgramExecutionEror(7);
                                 return;
                             }
-                            // Constant and decimal sources skip the range check.
-                            if ((operand1.OperandType != EnumOperandTypes.Constant) &&
-                                (operand1.OperandType != EnumOperandTypes.Decimal) &&
-                                (!operand1.IsValidOperandRange(EnumDataTypes.Word, count)))
+                            // The destination must hold count words, checked at the last index
+                            // count - 1; error 1 otherwise.
+                            if (!operand3.IsValidOperandRange(EnumDataTypes.Word, count - 1))
                             {
                                 simulatorPLC.UserProgramExecutionEror(1);
                                 return;
