@@ -180,6 +180,27 @@ namespace Tests
         }
 
         /// <summary>
+        /// With its rung off, UMSTART skips its block by position: the empty entries in the block
+        /// count too, so the scan goes on after UMEND (index 4), not inside the block.
+        /// </summary>
+        [Fact]
+        public void AnOffMacroStartSkipsItsBlockPastEmptyEntries()
+        {
+            var (_, simPLC) = Download(new[] { new[] { "LOD", "I0" }, new[] { "OUT", "Q0" }, new[] { "END", "" } });
+            InstructionImpl Create(string name) => (InstructionImpl)Activator.CreateInstance(
+                typeof(SimPLC).Assembly.GetType("WindLDR.MonitorSimulationManager.Simulation." + name), new object[] { null });
+            InstructionImpl start = Create("SimUmstart");
+            simPLC.PrepareForDownload();
+            simPLC.CalcRegister = new CalcRegister();
+            foreach (InstructionImpl instruction in new[] { start, null, null, Create("SimUmend") })
+            {
+                simPLC.AddInstruction(instruction);
+            }
+
+            Assert.Equal(4, start.GetNextMnemonicAddress(simPLC, 0));
+        }
+
+        /// <summary>
         /// The rung views read timers and counters through ReadTimerCounterValues: three words per
         /// device, current value, preset and status. Under input I0 TIM T0 (preset 30) counts its
         /// current value down from the preset; CNT C0 (preset 5) shows 2 after two pulses of I1.

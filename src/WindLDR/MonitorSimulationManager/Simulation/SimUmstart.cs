@@ -22,7 +22,7 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 		}
 
 		/// <summary>
-		/// When the rung is off, the index moves past every non-null instruction up to the next
+		/// When the rung is off, the index moves past every entry, null or not, up to the next
 		/// SimUmend, so the block is skipped. The + 1 moves on to the following instruction.
 		/// </summary>
 		public override int GetNextMnemonicAddress(SimPLC a_SimPLC, int index)
@@ -39,8 +39,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
 						{
 							break;
 						}
-						returnIndex = returnIndex + 1;
 					}
+					returnIndex = returnIndex + 1;
 				}
 			}
 			return returnIndex + 1;
