@@ -228,20 +228,17 @@ namespace FBDPropertySheetManager.PropertyClasses.Counters
             }
           }
           EnumDataTypes datatype = this.functionBlock.DataType;
-          // When the old type was NONE, the consecutive-address check is run with the new type.
-          // Clearing usage needs the old type set, because the span of addresses depends on the
-          // data type.
-          if (dataType1 == EnumDataTypes.NoDataType)
+          // The consecutive-address check is run with the new type, so a Word to Double switch
+          // cannot widen the block onto addresses in use. Clearing usage needs the old type set,
+          // because the span of addresses depends on the data type.
+          this.functionBlock.DataType = dataType1;
+          this.functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, false);
+          this.functionBlock.DataType = datatype;
+          if (!this.functionBlock.IsConsecutiveDeviceAddressIsValidForBlock(string.Empty))
           {
             this.functionBlock.DataType = dataType1;
-            this.functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, false);
-            this.functionBlock.DataType = datatype;
-            if (!this.functionBlock.IsConsecutiveDeviceAddressIsValidForBlock(string.Empty))
-            {
-              this.functionBlock.DataType = dataType1;
-              this.functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, true);
-              return false;
-            }
+            this.functionBlock.UpdateDeviceAddressUsedInformation(string.Empty, true);
+            return false;
           }
           // Swaps the data type around the two usage updates. Usage is cleared under the old
           // type's span and re-marked under the new one, so a Word to Double switch can widen the
