@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -9,6 +10,7 @@ using System.Windows.Forms;
 using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using FBDCompilationDeCompilation.CodeFile;
+using FBDDataClasses;
 using FBDConfigurationManagement;
 using FBDPropertySheetManager;
 using FBDPropertySheetManager.GridProperties;
@@ -22,6 +24,7 @@ using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
+using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -188,6 +191,64 @@ namespace Tests
 
             Assert.Equal("I0003", ChildValue(item, "Input_1", "DeviceAddress_2"));
             Assert.Equal(string.Empty, ChildValue(item, "Input_0", "DeviceAddress_1"));
+        }
+
+        /// <summary>
+        /// The property sheet of a block, its edits taken as the FBD editor takes them.
+        /// </summary>
+        private FBDPropertyGridItem Sheet(IFunctionBlock block)
+        {
+            FBDPropertySheetHandler handler = new FBDPropertySheetHandler();
+            handler.GetSymbolReference = (operands, instructionId, dataType) => { };
+            handler.DelUpdateSpecialFunctionBlock = (cursorID, settingTab) => 0;
+            handler.AfterPropertyUpdationCompleted += (s, e) => { };
+            handler.OnDrawingEntityPropartyUpdation += (s, e) => { };
+            TagProvider tags = new TagProvider();
+            tags.AddSymbolTable(table);
+            return handler.GetPropertiesOfSelectedInstruction(block, tags, table, screenManager.GetMainCircuitDaigram());
+        }
+
+        /// <summary>
+        /// Places a block of a type the FT1A's catalogue lacks, from details made here.
+        /// </summary>
+        private IFunctionBlock PlaceOther(FBType type, int inputs)
+        {
+            PLCFunctionBlock catalogue = new PLCFunctionBlock();
+            PLCFunctionBlock.FunctionBlockRow row = (PLCFunctionBlock.FunctionBlockRow)catalogue.FunctionBlock.Rows.Add(((int)type).ToString(), type.ToString(), null, inputs, 1);
+            IFunctionBlock block = FBProvider.Instance.GetFBFunctionBlock(new FunctionBlockInfo(row), new Point(350, 50));
+            Assert.True(screenManager.GetMainCircuitDaigram().AddEntity(block, EnumEntityAddAction.Add, true));
+            return block;
+        }
+
+        /// <summary>
+        /// A PWM block offers the PWM ports and a pulse block the pulse ports.
+        /// </summary>
+        [Fact]
+        public void APwmBlockOffersThePwmPortsAndAPulseBlockThePulsePorts()
+        {
+            Hashtable texts = XMLResourceManager.Default.GetResourceHashTable;
+            Hashtable kept = (Hashtable)texts.Clone();
+            // Port texts of the form the sheet reads: its second and third words name the port.
+            foreach (string port in new[] { "PULS1", "PULS2", "PULS3", "PULS4", "PWM1", "PWM2", "PWM3", "PWM4" })
+            {
+                texts["Cmb_InstType_" + port] = "Output " + port + " port";
+            }
+            try
+            {
+                FBDPropertyGridItem pwm = Sheet(PlaceOther(FBType.PWM, 1));
+                FBDPropertyGridItem puls = Sheet(PlaceOther(FBType.PULS, 1));
+
+                Assert.Equal("PWM1 port", TypeDescriptor.GetProperties(pwm)["OperationType"].GetValue(pwm).ToString());
+                Assert.Equal("PULS1 port", TypeDescriptor.GetProperties(puls)["OperationType"].GetValue(puls).ToString());
+            }
+            finally
+            {
+                texts.Clear();
+                foreach (DictionaryEntry entry in kept)
+                {
+                    texts.Add(entry.Key, entry.Value);
+                }
+            }
         }
 
         /// <summary>

@@ -200,28 +200,28 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
             switch (type)
             {
                 case FBType.PWM:
-                    instruction = resource.GetMLString("Cmb_InstType_PULS1");
+                    instruction = resource.GetMLString("Cmb_InstType_PWM1");
                     // Each resource string is split on spaces, and words 1 and 2 are kept. A
                     // string with fewer than three words throws IndexOutOfRangeException.
-                    tempComboBox.Items.Add(instruction.Split(new char[] { ' ', ' ' })[1] + " " + instruction.Split(new char[] { ' ', ' ' })[2]);
-                    addresmsg1 = resource.GetMLString("Cmb_InstType_PULS2");
-                    tempComboBox.Items.Add(addresmsg1.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg1.Split(new char[] { ' ', ' ' })[2]);
-                    addresmsg2 = resource.GetMLString("Cmb_InstType_PULS3");
-                    tempComboBox.Items.Add(addresmsg2.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg2.Split(new char[] { ' ', ' ' })[2]);
-                    addresmsg3 = resource.GetMLString("Cmb_InstType_PULS4");
-                    tempComboBox.Items.Add(addresmsg3.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg3.Split(new char[] { ' ', ' ' })[2]);
-                    break;
-
-                case FBType.PULS:
-                    // For FB_ADF_5PULS the PWM resource strings are read, and for FB_ADF_PWM the
-                    // PULS strings are read. Both supply four port names.
-                    instruction = resource.GetMLString("Cmb_InstType_PWM1");
                     tempComboBox.Items.Add(instruction.Split(new char[] { ' ', ' ' })[1] + " " + instruction.Split(new char[] { ' ', ' ' })[2]);
                     addresmsg1 = resource.GetMLString("Cmb_InstType_PWM2");
                     tempComboBox.Items.Add(addresmsg1.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg1.Split(new char[] { ' ', ' ' })[2]);
                     addresmsg2 = resource.GetMLString("Cmb_InstType_PWM3");
                     tempComboBox.Items.Add(addresmsg2.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg2.Split(new char[] { ' ', ' ' })[2]);
                     addresmsg3 = resource.GetMLString("Cmb_InstType_PWM4");
+                    tempComboBox.Items.Add(addresmsg3.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg3.Split(new char[] { ' ', ' ' })[2]);
+                    break;
+
+                case FBType.PULS:
+                    // Each block type reads the port names of its own resource strings, four of
+                    // them.
+                    instruction = resource.GetMLString("Cmb_InstType_PULS1");
+                    tempComboBox.Items.Add(instruction.Split(new char[] { ' ', ' ' })[1] + " " + instruction.Split(new char[] { ' ', ' ' })[2]);
+                    addresmsg1 = resource.GetMLString("Cmb_InstType_PULS2");
+                    tempComboBox.Items.Add(addresmsg1.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg1.Split(new char[] { ' ', ' ' })[2]);
+                    addresmsg2 = resource.GetMLString("Cmb_InstType_PULS3");
+                    tempComboBox.Items.Add(addresmsg2.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg2.Split(new char[] { ' ', ' ' })[2]);
+                    addresmsg3 = resource.GetMLString("Cmb_InstType_PULS4");
                     tempComboBox.Items.Add(addresmsg3.Split(new char[] { ' ', ' ' })[1] + " " + addresmsg3.Split(new char[] { ' ', ' ' })[2]);
                     break;
             }
