@@ -558,22 +558,23 @@ namespace FBDPropertySheetManager.PropertyClasses.SpecialFunctionBlocks
 
             // The order matters: basic settings first, then connection rules, then parameter
             // operands. The first failure stops the update before HandlePropertyValueChanged
-            // writes the value, and the dialog flag is then left unreset.
+            // writes the value; the dialog flag is reset on every return, so the next edit is
+            // treated as typed input.
             if (!UpdateAndValidateOperandStructureForBasicSettings(e))
-            { return false; }
+            { GlobalFunctions.IsValueChangedFromDialog = false; return false; }
 
             if (!IsConnectorAllowedForFunctionBlock(e))
             {
+                GlobalFunctions.IsValueChangedFromDialog = false;
                 return false;
             }
             if (!UpdatedParameterData(e))
             {
+                GlobalFunctions.IsValueChangedFromDialog = false;
                 return false;
             }
 
             HandlePropertyValueChanged(e);
-            // The dialog flag is reset only after a successful update, so the next edit is treated
-            // as typed input.
             GlobalFunctions.IsValueChangedFromDialog = false;
             return true;
         }
