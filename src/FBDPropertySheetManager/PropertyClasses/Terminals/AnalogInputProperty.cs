@@ -91,10 +91,14 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
         public override bool UpdateFunctionBlockProperties(PropertySpecEventArgs e)
         {
             bool isFunctional = true;
-            // The order is: validate the basic settings, then apply the change, then validate the
-            // parameter value. If parameter validation fails, HandlePropertyValueChanged has
-            // already written the new limit to the block.
+            // The order is: validate the basic settings, then validate the parameter value, then
+            // apply the change, so a limit that fails validation is not written to the block.
             if (!UpdateAndValidateOperandStructureForBasicSettings(e))
+            {
+                return false;
+            }
+
+            if (!UpadateParametersData(e))
             {
                 return false;
             }
@@ -102,11 +106,6 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
             // The return value is ignored because HandlePropertyValueChanged always returns true.
             // A rejected limit only shows a message box.
             HandlePropertyValueChanged(e);
-
-            if (!UpadateParametersData(e))
-            {
-                return false;
-            }
 
             return isFunctional;
         }
