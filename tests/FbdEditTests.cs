@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -24,7 +23,6 @@ using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
-using WindLDR.Globals.ResourceManagement;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -226,29 +224,11 @@ namespace Tests
         [Fact]
         public void APwmBlockOffersThePwmPortsAndAPulseBlockThePulsePorts()
         {
-            Hashtable texts = XMLResourceManager.Default.GetResourceHashTable;
-            Hashtable kept = (Hashtable)texts.Clone();
-            // Port texts of the form the sheet reads: its second and third words name the port.
-            foreach (string port in new[] { "PULS1", "PULS2", "PULS3", "PULS4", "PWM1", "PWM2", "PWM3", "PWM4" })
-            {
-                texts["Cmb_InstType_" + port] = "Output " + port + " port";
-            }
-            try
-            {
-                FBDPropertyGridItem pwm = Sheet(PlaceOther(FBType.PWM, 1));
-                FBDPropertyGridItem puls = Sheet(PlaceOther(FBType.PULS, 1));
+            FBDPropertyGridItem pwm = Sheet(PlaceOther(FBType.PWM, 1));
+            FBDPropertyGridItem puls = Sheet(PlaceOther(FBType.PULS, 1));
 
-                Assert.Equal("PWM1 port", TypeDescriptor.GetProperties(pwm)["OperationType"].GetValue(pwm).ToString());
-                Assert.Equal("PULS1 port", TypeDescriptor.GetProperties(puls)["OperationType"].GetValue(puls).ToString());
-            }
-            finally
-            {
-                texts.Clear();
-                foreach (DictionaryEntry entry in kept)
-                {
-                    texts.Add(entry.Key, entry.Value);
-                }
-            }
+            Assert.Equal("PWM1 port", TypeDescriptor.GetProperties(pwm)["OperationType"].GetValue(pwm).ToString());
+            Assert.Equal("PULS1 port", TypeDescriptor.GetProperties(puls)["OperationType"].GetValue(puls).ToString());
         }
 
         /// <summary>
