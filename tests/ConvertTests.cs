@@ -197,5 +197,49 @@ namespace Tests
             Assert.Equal(2, ladder.GetRung(0).GetLadderLines());
             Assert.Equal(lines, Mnemonics());
         }
+
+        /// <summary>
+        /// A device above A100 after a PIDST in a macro is an offset from the PIDST's first operand
+        /// (A2 here); a call that does not give A2 is refused with the not-configured error.
+        /// </summary>
+        [Fact]
+        public void AMacroCallWithoutThePidBaseOfAnOffsetDeviceGivesTheNotConfiguredError()
+        {
+            UserDefineMacro macro = (UserDefineMacro)ladder.CreateNewUserDefineMacro(UserDefineMacro.ConvertToExternalNo(ladder.NextUserDefineMacroNumber), "Pid");
+            ladder.AddUserDefineMacro(macro);
+            macro.ArgumentDeviceType = new[] { UmacroDeviceType.DataRegister, UmacroDeviceType.DataRegister };
+            WindLDR.DataClasses.Instructions.MacroInstructions.PIDST pidst = new WindLDR.DataClasses.Instructions.MacroInstructions.PIDST(new Point(1, 0));
+            string[] operands = { string.Empty, "A0002", "M0100", "D0200" };
+            for (int i = 0; i < operands.Length; i++)
+            {
+                pidst.SetOperand(i, new OperandStruct(EnumOperandFieldType.Variable, false, operands[i]));
+            }
+            Rung body = new Rung(0);
+            body.AddRungElement(pidst);
+            Mnemonic start = new Mnemonic(new Point(1, 0), "PIDST");
+            start.SetRegisterData("D0200");
+            body.SetMnemonicList(Typed(start, "MOV(W) ", " 5", " A0105"));
+            ((IProgram)macro).AddNewRung(body);
+            ladder.GetRung(0).SetMnemonicList(Typed(new Mnemonic(new Point(0, 0), "LOD", "I0000"), "UMACRO ", " " + macro.Number, " D0100"));
+
+            // The expansion as the conversion runs it, after the rungs: the compiler holds the ladder.
+            WindLDR.LadderCompiler.LadderCompiler compiler = new WindLDR.LadderCompiler.LadderCompiler();
+            System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(WindLDR.LadderCompiler.LadderCompiler).GetField("ladderProgram", hidden).SetValue(compiler, ladder);
+            Assert.False((bool)typeof(WindLDR.LadderCompiler.LadderCompiler).GetMethod("ExpandToMnemonicForUMACRO", hidden).Invoke(compiler, new object[] { ladder }));
+            Assert.Contains("'A2' is not configured", Messages());
+        }
+
+        /// <summary> The first mnemonic, then "command operand" lines after it. </summary>
+        private static MnemonicList Typed(Mnemonic first, params string[] lines)
+        {
+            MnemonicList list = new MnemonicList();
+            list.AddMnemonic(first);
+            foreach (string line in lines)
+            {
+                list.AddMnemonic(new Mnemonic(((IMnemonic)first).Location, line.Split(' ')[0], line.Split(' ')[1]));
+            }
+            return list;
+        }
     }
 }

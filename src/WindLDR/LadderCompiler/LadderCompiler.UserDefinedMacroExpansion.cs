@@ -445,13 +445,18 @@ namespace WindLDR.LadderCompiler
 
                                         operandKey = "A" + GlobalFunctions.GetAllocationNumberValue(operandKey);
                                         int valueDiff = substitutionDestinationAllocationNumber - CommonConstants.NUMBER_HUNDRED - GlobalFunctions.GetAllocationNumberValue(operandKey);
-                                        string newOperand = operandList[operandKey];
-                                        newOperand = GlobalFunctions.IncrementOperand(newOperand, (uint)valueDiff);
+                                        string newOperand = operandList.ContainsKey(operandKey) ? GlobalFunctions.IncrementOperand(operandList[operandKey], (uint)valueDiff) : null;
 
-                                        // A result other than 1 means the derived device is
+                                        // A base argument missing from the call is reported as not
+                                        // configured. A result other than 1 means the derived device is
                                         // outside the PLC's range. The operand is then blanked,
                                         // and the error is reported against the macro rung.
-                                        if (TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref newOperand) != CommonConstants.NUMBER_ONE)
+                                        if (newOperand == null)
+                                        {
+                                            string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_5", "'{0}' is not configured for User-defined Macro '{1}'."), operandKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
+                                            SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.Error);
+                                        }
+                                        else if (TagValidator.Instance.ValidateAllocationNumberByPLCRange(GlobalFunctions.CurrentPLC, ref newOperand) != CommonConstants.NUMBER_ONE)
                                         {
                                             string errorMsg = string.Format(resourceManager.GetMLString("UMACRO_ERROR_MSG_2", "'{0}' is invalid as '{1}' of User-defined Macro '{2}'."), mnemonicToSetOperand.Operand, argumentKey, UserDefineMacro.ConvertToExternalNo(instanceNo));
                                             SetErrMessage3(userDefineMacroProgram, userDefineMacroProgram.GetRung(userDefineMacroRungIndex), mnemonicToSetOperand.Operand, errorMsg, Severity.Error);
