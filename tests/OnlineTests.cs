@@ -124,6 +124,19 @@ namespace Tests
         }
 
         [Fact]
+        public void WordsTooManyForOneFrameAreWrittenOnFromWhereTheFirstFrameEnds()
+        {
+            WithController(protocol =>
+            {
+                List<ushort> written = Enumerable.Range(1, 61).Select(i => (ushort)i).ToList();
+                Assert.Equal(1, protocol.WriteNWordOperand(new MonitorOperand("D0100"), written));
+                List<ushort> words = new List<ushort>();
+                Assert.True(protocol.ReadNWordOperandWrapper(new MonitorOperand("D0100"), 61, words));
+                Assert.Equal(written, words);
+            });
+        }
+
+        [Fact]
         public void InputAndOutputBitsWrittenToTheControllerAreReadBackFromTheirOwnDevices()
         {
             WithController(protocol =>

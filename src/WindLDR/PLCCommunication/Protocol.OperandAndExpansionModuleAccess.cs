@@ -416,7 +416,7 @@ namespace WindLDR.PLCCommunication
             // last chunk, and it is reduced by one when the length divides evenly so that no empty
             // chunk gets sent. For example, with a size of 64, 128 bytes gives noOfTimes 1, which
             // is two chunks. 130 bytes gives noOfTimes 2, which is three chunks of 64, 64 and 2.
-            // Every chunk is sent to the same starting number l_iOperandNumber.
+            // Each chunk starts at l_iOperandNumber moved on by the words of the chunks before it.
             if (operandValue.Length > PartitionDataSize)
             {
                 noOfTimes = operandValue.Length / PartitionDataSize;
@@ -442,7 +442,7 @@ namespace WindLDR.PLCCommunication
                 byte[] dataToSend = new byte[reqLength];
                 Array.Copy(operandValue, (c_s) * PartitionDataSize, dataToSend, 0, reqLength);
 
-                byte[] cmdFrame = WriteNBytesCommand(internalOperandType, l_iOperandNumber, dataToSend, monitorOperand, isHexDeviceNumber);
+                byte[] cmdFrame = WriteNBytesCommand(internalOperandType, GlobalFunctions.IncrementWordAddress(monitorOperand.OperandType, l_iOperandNumber, c_s * PartitionDataSize / 2), dataToSend, monitorOperand, isHexDeviceNumber);
 
                 reply = new byte[80];
                 replyLength = SendMaintenanceData(
