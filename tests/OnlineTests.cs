@@ -136,6 +136,13 @@ namespace Tests
             });
         }
 
+        /// <summary> The flag word of a serial port's settings puts fErrorChar at bit 10 and fNull at bit 11, as Windows reads them. </summary>
+        [Fact]
+        public void ErrorCharacterAndNullStrippingTakeTheirOwnBitsOfTheSerialFlagWord()
+        {
+            Assert.Equal(new uint[] { 0x0400, 0x0800 }, new[] { new DCBBitField { fErrChar = true }.BitField, new DCBBitField { fNull = true }.BitField });
+        }
+
         [Fact]
         public void InputAndOutputBitsWrittenToTheControllerAreReadBackFromTheirOwnDevices()
         {

@@ -35,8 +35,8 @@ namespace WindLDR.PLCCommunication
 		//08 fTXContinueOnXoff
 		//09 foutX
 		//10 fInX
-		//11 fNull
-		//12 fErrorChar
+		//11 fErrorChar
+		//12 fNull
 		//13-14 fRtsControl
 		//15 fAbortOnError
 
@@ -86,10 +86,10 @@ namespace WindLDR.PLCCommunication
 			if (m_bfInX)
 				m_uBitField |= 0x0200;
 
-			if (m_bfNull)
+			if (m_bfErrChar)
 				m_uBitField |= 0x0400;
 
-			if (m_bfErrChar)
+			if (m_bfNull)
 				m_uBitField |= 0x0800;
 
 			// RTS control shares the same two-bit mask, shifted to 12; a value of 2 gives 0x2000.
