@@ -124,6 +124,26 @@ namespace Tests
         }
 
         [Fact]
+        public void WordsTooManyForOneFrameAreWrittenOnFromWhereTheFirstFrameEnds()
+        {
+            WithController(protocol =>
+            {
+                List<ushort> written = Enumerable.Range(1, 61).Select(i => (ushort)i).ToList();
+                Assert.Equal(1, protocol.WriteNWordOperand(new MonitorOperand("D0100"), written));
+                List<ushort> words = new List<ushort>();
+                Assert.True(protocol.ReadNWordOperandWrapper(new MonitorOperand("D0100"), 61, words));
+                Assert.Equal(written, words);
+            });
+        }
+
+        /// <summary> The flag word of a serial port's settings puts fErrorChar at bit 10 and fNull at bit 11, as Windows reads them. </summary>
+        [Fact]
+        public void ErrorCharacterAndNullStrippingTakeTheirOwnBitsOfTheSerialFlagWord()
+        {
+            Assert.Equal(new uint[] { 0x0400, 0x0800 }, new[] { new DCBBitField { fErrChar = true }.BitField, new DCBBitField { fNull = true }.BitField });
+        }
+
+        [Fact]
         public void InputAndOutputBitsWrittenToTheControllerAreReadBackFromTheirOwnDevices()
         {
             WithController(protocol =>
