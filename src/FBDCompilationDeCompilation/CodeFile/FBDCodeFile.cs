@@ -386,18 +386,18 @@ namespace FBDCompilationDeCompilation.CodeFile
                     {
                         register.Add(GlobalFunctions.MakeWord(codeFile[index + 4 + i * 2], codeFile[index + 4 + i * 2 + 1]));
                     }
-                    // If the count is zero, nothing is removed. The caller sees the same type byte
-                    // again on its next pass.
+                    // If the count is zero, no table is added, but its 4-byte header is still
+                    // removed so the caller reads on at the next type byte.
                     if (register.Count > 0)
                     {
                         // Hashtable.Add throws if the same key is read twice, for example two
                         // tables with the same type byte.
                         modbusinfotable.Add(key, register);
-                        index += noOfDataRegisters * 4 + 4;
-                        for (int i = 0; i < index; i++)
-                        {
-                            codeFile.RemoveAt(0);
-                        }
+                    }
+                    index += noOfDataRegisters * 4 + 4;
+                    for (int i = 0; i < index; i++)
+                    {
+                        codeFile.RemoveAt(0);
                     }
                 }
             }
