@@ -163,5 +163,26 @@ namespace Tests
                 Assert.Equal(count, rung.RungElementList.Count);
             }
         }
+
+        /// <summary>
+        /// An FC5A's RUNA typed in the bar with data address 200 (addresses end at 127): an edit of
+        /// its data size in the sheet is refused with a message, not an exception.
+        /// </summary>
+        [Fact]
+        public void ASheetEditOfARunaWithDataAddress200IsRefusedWithAMessage()
+        {
+            CommandsTests.NewMainForm().Dispose();
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+            using (MainForm form = new MainForm())
+            {
+                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
+                CoordinateAndScaleInstructionTests.Place(form, "RUNA", "D0 D10 1 200 0 1", 0, 1);
+                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                LDRPropertyGridItem runa = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+
+                Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)["DataSize"].SetValue(runa, "2")));
+            }
+        }
     }
 }

@@ -377,7 +377,7 @@ namespace PropertySheetManager.PropertyClassess
                 // The block number is limited to 0..Constants.MAX_RANGE_63 and is read only for
                 // FC6A. For other models _bnum stays an unused default control.
                 _bnum = ConvertTextBoxToNumbericUpDownControl((TextBoxX)GetControlForName(i, "BlockNumer"), 0, Constants.MAX_RANGE_63);
-                if (_bnum.Value < 0)
+                if (_bnum.Value < 0 || _bnum.Value > Constants.MAX_RANGE_63)
                 {
                     HelperFunctions.ShowError(9, string.Empty, string.Empty);
                     _bnum.Focus();
@@ -403,7 +403,7 @@ namespace PropertySheetManager.PropertyClassess
             // its default Value of 0. The range check further down then rejects it with error 2.
             if (Convert.ToInt32(_slotNumberText.Text) <= MAX_ALLOWED_SLOT_NUMBER)
             {
-                // The lower bound is 1, so the conversion refuses a zero slot.
+                // The lower bound is 1, so a zero slot is refused here with error 9.
                 _slotNumber = ConvertTextBoxToNumbericUpDownControl((TextBoxX)GetControlForName(i, "SlotNumber"), 1, MAX_ALLOWED_SLOT_NUMBER);
 
                 if (_slotNumber.Value == 0)
@@ -415,8 +415,9 @@ namespace PropertySheetManager.PropertyClassess
                 }
             }
 
-            // The data address and size are both limited to 0..Constants.MAX_RANGE_127 during
-            // conversion. A size of 0 is rejected at once with error 9.
+            // The data address and size are both converted with the range
+            // 0..Constants.MAX_RANGE_127; a number outside it is rejected with error 2 further
+            // down. A size of 0 is rejected at once with error 9.
             NumericUpDown _dAddr = ConvertTextBoxToNumbericUpDownControl((TextBoxX)GetControlForName(i, "DataAddress"), Constants.MIN_RANGE_0, Constants.MAX_RANGE_127);
             NumericUpDown _byte = ConvertTextBoxToNumbericUpDownControl((TextBoxX)GetControlForName(i, "DataSize"), Constants.MIN_RANGE_0, Constants.MAX_RANGE_127);
             if (_byte.Value == 0)
@@ -762,9 +763,12 @@ namespace PropertySheetManager.PropertyClassess
             uiNumericControl.Maximum = maxValue;
             if (!string.IsNullOrEmpty(numericUpDown.Text))
             {
-                // decimal.Parse throws on non-numeric text. The NumericUpDown Value setter throws
-                // ArgumentOutOfRangeException for a number outside Minimum..Maximum.
-                uiNumericControl.Value = decimal.Parse(numericUpDown.Text);
+                // decimal.Parse throws on non-numeric text. A number outside Minimum..Maximum
+                // widens them to hold it, so the caller's range checks can reject it.
+                decimal value = decimal.Parse(numericUpDown.Text);
+                uiNumericControl.Minimum = Math.Min(minValue, value);
+                uiNumericControl.Maximum = Math.Max(maxValue, value);
+                uiNumericControl.Value = value;
             }
 
             return uiNumericControl;
