@@ -490,5 +490,29 @@ namespace Tests
             Assert.True((bool)memoryType.GetMethod("ReadNWord").Invoke(memory, new object[] { EnumOperandTypes.DataRegister, 5, 1, words }));
             Assert.Equal(1000, words[0]);
         }
+
+        /// <summary>
+        /// The upload's operand data editor keeps M0000-M0007 with To typed as 17 as M0000-M0017
+        /// (relays count their last digit in octal), 16 points.
+        /// </summary>
+        [Fact]
+        public void AnOctalToTypedInTheUploadOperandDataEditorStaysTheRelayNumber()
+        {
+            List<IOperandDataBackup> list = Enumerable.Range(0, 15).Select(n => (IOperandDataBackup)new OperandDataBackup()).ToList();
+            list[0] = new OperandDataBackup("Relays", EnumOperandTypes.InternalRelay, EnumMonitorDataType.BIN1, 0, 7, new List<long>()) { Enabled = true };
+            using (UploadOperandBackupData dialog = new UploadOperandBackupData(list))
+            {
+                dialog.Show();
+                DataGridView grid = CommandsTests.Field<DataGridView>(dialog, "dgvOperandDataList");
+                int to = CommandsTests.Field<DataGridViewColumn>(dialog, "colEndOperandNo").Index;
+                grid.CurrentCell = grid[to, 0];
+                grid.CurrentCell.Value = "17";
+                dialog.GetType().GetMethod("dgvOperandDataList_CellEndEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { grid, new DataGridViewCellEventArgs(to, 0) });
+            }
+
+            Assert.Equal(17u, list[0].EndNumber);
+            Assert.Equal(16, list[0].BackupData.Count);
+        }
     }
 }

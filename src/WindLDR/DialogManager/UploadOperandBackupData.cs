@@ -306,9 +306,7 @@ namespace WindLDR.DialogManager
 
 					if (GlobalFunctions.ShouldBeInTalviniaOctalFormat(operandData.OperandType))
 					{
-						startNo = GlobalFunctions.TalviniaOctalToInteger(startNo);
-						endNo = GlobalFunctions.TalviniaOctalToInteger(endNo);
-						noOfPoints = endNo - startNo + 1;
+						noOfPoints = GlobalFunctions.TalviniaOctalToInteger(endNo) - GlobalFunctions.TalviniaOctalToInteger(startNo) + 1;
 						this.dgvOperandDataList[colNoOfPoints.Index, e.RowIndex].Value = noOfPoints.ToString();
 					}
 					else
