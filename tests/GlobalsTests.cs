@@ -42,6 +42,13 @@ namespace Tests
         }
 
         [Fact]
+        public void TheLoggingTagOfEachHexDataTypeIsItsOwn()
+        {
+            Assert.Equal((int)EnumOperandSettingDataType.HEXD, GlobalFunctions.GetTagOperandForLogging("HEXD"));
+            Assert.Equal((int)EnumOperandSettingDataType.HEXW, GlobalFunctions.GetTagOperandForLogging("HEXW"));
+        }
+
+        [Fact]
         public void ProjectPasswordReadsBackFromItsFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), "GlobalsTests" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;

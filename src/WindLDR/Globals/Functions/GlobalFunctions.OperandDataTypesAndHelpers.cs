@@ -517,9 +517,9 @@ namespace WindLDR.Globals.Functions
             else if (EnumOperandSettingDataType.DECF.ToString() == dataType)
                 return (int)EnumOperandTagNumbers.DECF;
             else if (EnumOperandSettingDataType.HEXD.ToString() == dataType)
-                return (int)EnumOperandTagNumbers.HEXW;
-            else if (EnumOperandSettingDataType.HEXW.ToString() == dataType)
                 return (int)EnumOperandTagNumbers.HEXD;
+            else if (EnumOperandSettingDataType.HEXW.ToString() == dataType)
+                return (int)EnumOperandTagNumbers.HEXW;
             else if (EnumOperandSettingDataType.BINB.ToString() == dataType)
                 return (int)EnumOperandTagNumbers.BINB;
             else if (EnumOperandSettingDataType.STRING.ToString() == dataType)
