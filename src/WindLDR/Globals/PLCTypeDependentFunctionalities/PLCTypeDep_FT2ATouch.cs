@@ -1909,8 +1909,8 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
         {
             switch (coilType)
             {
-                // Coil type 1309 is the FRQRF case, which offers groups 1 to 5.
-                case 1309: // FRQRF
+                // Coil type 1309 is the HSCRF case, which offers groups 1 to 5.
+                case 1309: // HSCRF
                     {
                         //For FT2A all 5 items are supported
                         return new List<int>() { 1,
@@ -1919,9 +1919,9 @@ namespace WindLDR.Globals.PLCTypeDependentFunctionalities
                             4,
                             5};
                     }
-                // HSCRF and any unknown coil type share the default branch, so an unrecognised
+                // FRQRF and any unknown coil type share the default branch, so an unrecognised
                 // value silently gets groups 2 to 4 instead of an error.
-                case 1314: // HSCRF
+                case 1314: // FRQRF
                 default:
                     {
                         //For FT2A , group 2,3,4 items are supported
