@@ -306,9 +306,7 @@ namespace WindLDR.DialogManager
 
 					if (GlobalFunctions.ShouldBeInTalviniaOctalFormat(operandData.OperandType))
 					{
-						startNo = GlobalFunctions.TalviniaOctalToInteger(startNo);
-						endNo = GlobalFunctions.TalviniaOctalToInteger(endNo);
-						noOfPoints = endNo - startNo + 1;
+						noOfPoints = GlobalFunctions.TalviniaOctalToInteger(endNo) - GlobalFunctions.TalviniaOctalToInteger(startNo) + 1;
 						this.dgvOperandDataList[colNoOfPoints.Index, e.RowIndex].Value = noOfPoints.ToString();
 					}
 					else
@@ -626,7 +624,6 @@ namespace WindLDR.DialogManager
 			this.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
 			this.HelpButton = true;
-			this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
 			this.KeyPreview = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
