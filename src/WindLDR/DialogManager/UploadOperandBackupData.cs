@@ -624,6 +624,7 @@ namespace WindLDR.DialogManager
 			this.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
 			this.HelpButton = true;
+			this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
 			this.KeyPreview = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
