@@ -514,5 +514,21 @@ namespace Tests
             Assert.Equal(17u, list[0].EndNumber);
             Assert.Equal(16, list[0].BackupData.Count);
         }
+
+        /// <summary>
+        /// The upload operand data editor offers each of its device types by the prefix the
+        /// controller read takes.
+        /// </summary>
+        [Fact]
+        public void TheUploadOperandDataEditorOffersItsDeviceTypesByTheirPrefixes()
+        {
+            List<IOperandDataBackup> list = Enumerable.Range(0, 15).Select(n => (IOperandDataBackup)new OperandDataBackup()).ToList();
+            using (UploadOperandBackupData dialog = new UploadOperandBackupData(list))
+            {
+                dialog.Show();
+                DataGridViewComboBoxColumn types = CommandsTests.Field<DataGridViewComboBoxColumn>(dialog, "colOperandType");
+                Assert.Equal(new object[] { "TC", "TP", "CC", "CP", "R", "D" }, types.Items.Cast<object>().Skip(1));
+            }
+        }
     }
 }

@@ -30,12 +30,12 @@ namespace WindLDR.DialogManager
 		/// </summary>
 		private EnumOperandTypes[] validOperandTypes = new EnumOperandTypes[] 
 		{
-			EnumOperandTypes.TCURRENT,
-			EnumOperandTypes.TPRESET,
-			EnumOperandTypes.CCURRENT,
-			EnumOperandTypes.CPRESET,
-			EnumOperandTypes.RSHIFTREG,
-			EnumOperandTypes.ESDREG,
+			EnumOperandTypes.TimerCurrent,
+			EnumOperandTypes.TimerPreset,
+			EnumOperandTypes.CounterCurrent,
+			EnumOperandTypes.CounterPreset,
+			EnumOperandTypes.ShiftRegister,
+			EnumOperandTypes.DataRegister,
 		};
 
 		/// <summary>
@@ -96,12 +96,12 @@ namespace WindLDR.DialogManager
 			strNoSetting = xmlResourceManager.GetMLString("IDS_NO_SETTING_0");
 			// These prefix strings must equal the combo item texts, since the selected type is
 			// recognised by comparing text.
-			strTimerCurrent = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TCURRENT);
-			strTimerPreset = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TPRESET);
-			strCounterCurrent = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.CCURRENT);
-			strCounterPreset = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.CPRESET);
-			strShiftRegister = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.RSHIFTREG);
-			strDataRegister = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.ESDREG);
+			strTimerCurrent = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TimerCurrent);
+			strTimerPreset = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.TimerPreset);
+			strCounterCurrent = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.CounterCurrent);
+			strCounterPreset = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.CounterPreset);
+			strShiftRegister = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.ShiftRegister);
+			strDataRegister = GlobalFunctions.GetOperandTypePrefix(EnumOperandTypes.DataRegister);
 
 			// These headers override the designer's English text.
 			this.colSerialNo.HeaderText = xmlResourceManager.GetMLString("NO_0");
@@ -384,28 +384,28 @@ namespace WindLDR.DialogManager
 
 			if (opeType.Equals(strTimerCurrent))
 			{
-				operandData.OperandType = EnumOperandTypes.TCURRENT;
+				operandData.OperandType = EnumOperandTypes.TimerCurrent;
 			}
 			else if (opeType.Equals(strTimerPreset))
 			{
-				operandData.OperandType = EnumOperandTypes.TPRESET;
+				operandData.OperandType = EnumOperandTypes.TimerPreset;
 			}
 			else if (opeType.Equals(strCounterCurrent))
 			{
-				operandData.OperandType = EnumOperandTypes.CCURRENT;
+				operandData.OperandType = EnumOperandTypes.CounterCurrent;
 			}
 			else if (opeType.Equals(strCounterPreset))
 			{
-				operandData.OperandType = EnumOperandTypes.CPRESET;
+				operandData.OperandType = EnumOperandTypes.CounterPreset;
 			}
 			else if (opeType.Equals(strShiftRegister))
 			{
-				operandData.OperandType = EnumOperandTypes.RSHIFTREG;
+				operandData.OperandType = EnumOperandTypes.ShiftRegister;
 				operandData.DataType = EnumMonitorDataType.BINW;
 			}
 			else if (opeType.Equals(strDataRegister))
 			{
-				operandData.OperandType = EnumOperandTypes.ESDREG;
+				operandData.OperandType = EnumOperandTypes.DataRegister;
 			}
 			else
 			{
