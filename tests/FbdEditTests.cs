@@ -175,16 +175,7 @@ namespace Tests
         [Fact]
         public void AnAddressTypedForTheSecondInputOfAnAndShowsInTheSecondInputsRow()
         {
-            IFunctionBlock and = Place(FBType.AND, 150);
-            TagProvider tags = new TagProvider();
-            tags.AddSymbolTable(table);
-            FBDPropertySheetHandler handler = new FBDPropertySheetHandler();
-            handler.GetSymbolReference = (operands, instructionId, dataType) => { };
-            handler.DelUpdateSpecialFunctionBlock = (cursorID, settingTab) => 0;
-            handler.AfterPropertyUpdationCompleted += (s, e) => { };
-            handler.OnDrawingEntityPropartyUpdation += (s, e) => { };
-
-            FBDPropertyGridItem item = handler.GetPropertiesOfSelectedInstruction(and, tags, table, screenManager.GetMainCircuitDaigram());
+            FBDPropertyGridItem item = Sheet(Place(FBType.AND, 150));
             TypeDescriptor.GetProperties(item)["Input_1"].SetValue(item, "I0003");
 
             Assert.Equal("I0003", ChildValue(item, "Input_1", "DeviceAddress_2"));
