@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using WindLDR;
 using WindLDR.ConfigurationManagement;
@@ -8,6 +9,7 @@ using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.Serialization;
 using WindLDR.CommonInterfaces.TagManager;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DataClasses.Instructions.SingleInputElements;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -64,6 +66,38 @@ namespace Tests
             }
             Assert.Equal("run lamp", reopenedTable.Find("Q0000").GetComment());
             Assert.Equal("START", reopenedTable.Find("I0000").GetTagName());
+        }
+
+        /// <summary>
+        /// Saves a ladder of one rung holding the element as a project and opens it again; returns
+        /// the element read back.
+        /// </summary>
+        private static IRungElement SavedAndReopened(IRungElement element)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "SerialTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "work"));
+            Directory.CreateDirectory(Path.Combine(root, "saved"));
+            Directory.CreateDirectory(Path.Combine(root, "opened"));
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(GlobalFunctions.PLCType);
+            Rung rung = new Rung(0);
+            rung.AddRungElement(element);
+            ladder.AddNewRung(rung);
+            ISerializer serializer = new LadderSerialiser();
+            Assert.True(serializer.SaveProject("demo", Path.Combine(root, "saved"), Path.Combine(root, "work"), ladder, new SymbolTable(0), null, false, false, null));
+            Ladder reopened = new Ladder();
+            ISymbolTable reopenedTable = new SymbolTable(0);
+            Assert.True(serializer.OpenProject(Path.Combine(root, "saved", "demo.pjw"), default(TALVINIAApplications), Path.Combine(root, "opened"), ref reopenedTable, reopened, false, null));
+            return reopened.AllRungs.SelectMany(read => read.RungElementList).Single(e => e.GetCoilType() == element.GetCoilType());
+        }
+
+        [Fact]
+        public void RampPulseOutputKeepsItsDataTypeWhenSavedAndOpened()
+        {
+            RampPulseOutputWithLinerInterpolation ramp = new RampPulseOutputWithLinerInterpolation(new Point(0, 0));
+            ramp.SetDataType(EnumDataTypes.Integer);
+            Assert.Equal(EnumDataTypes.Integer, SavedAndReopened(ramp).DataType);
         }
 
         /// <summary>

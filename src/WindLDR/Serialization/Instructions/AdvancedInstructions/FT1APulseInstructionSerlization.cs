@@ -38,9 +38,8 @@ namespace WindLDR.Serialization.Instructions.AdvancedInstructions
                 element.SetOperand(index++, this.ReadOperand(binaryReader));
             }
 
-            // Skips one byte at the position of the data type value. The data type is not restored
-            // from it here.
-            binaryReader.ReadByte();
+            // DataType
+            element.DataType = GetDataTypeFromSerializableValue(binaryReader.ReadByte());
             // One bit per operand, with the lowest bit for the first operand.
             repeatOperand = binaryReader.ReadByte();
             for (int i = 0; i < operandCount; i++)
