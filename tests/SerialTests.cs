@@ -100,6 +100,14 @@ namespace Tests
             Assert.Equal(EnumDataTypes.Integer, SavedAndReopened(ramp).DataType);
         }
 
+        [Fact]
+        public void JogKeepsItsDataTypeWhenSavedAndOpened()
+        {
+            JOGControl jog = new JOGControl(new Point(0, 0));
+            jog.SetDataType(EnumDataTypes.Integer);
+            Assert.Equal(EnumDataTypes.Integer, SavedAndReopened(jog).DataType);
+        }
+
         /// <summary>
         /// File > Open of a file that is no project (a text file named .pjw): the window's open code
         /// reports it as not opened (the window then says so) instead of throwing.

@@ -45,9 +45,8 @@ namespace Serialization.Instructions.AdvancedInstructions.Pulse
             // the list throws.
             rungElenent.GetOperandList()[0].EnumOperandFieldType = EnumOperandFieldType.OPERAND_INPUT;
 
-            // The single byte between the operands and the communication data is consumed without
-            // use.
-            byte tempFileVersion = binaryReader.ReadByte();
+            // The single byte between the operands and the communication data is the data type.
+            rungElenent.DataType = GetDataTypeFromSerializableValue(binaryReader.ReadByte());
 
             ReadCommunicationData(binaryReader, rungElenent);
 
