@@ -7,7 +7,9 @@ using FBD.CommonEnumerations;
 using FBDCompilationDeCompilation.CodeFile;
 using FBDDataClasses;
 using FBDSerialization;
+using FBDSerialization.Wire;
 using Globals.FBD;
+using WindLDR.Globals;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -63,6 +65,32 @@ namespace Tests
             Assert.Same(blocks[2].InputConnectors[1], wires[1].EndConnector);
             Assert.Same(blocks[1].OutputConnectors[0], wires[1].SourceConnector);
             Assert.Same(blocks[3].InputConnectors[0], wires[2].EndConnector);
+        }
+
+        [Fact]
+        public void AWireToABlockNotReadIsSkippedWholeAndTheNextWireIsRead()
+        {
+            SymbolTable table = new SymbolTable(-1);
+            CircuitDiagram circuit = new CircuitDiagram(table);
+            IFunctionBlock in0 = AddBlock(circuit, FBType.INPUT, "I0", 10);
+            IFunctionBlock in1 = AddBlock(circuit, FBType.INPUT, "I1", 10);
+            IFunctionBlock and = AddBlock(circuit, FBType.AND, "M0", 100);
+            Connect(circuit, in0, and, 0);
+            Connect(circuit, in1, and, 1);
+            WireSerializer serializer = new WireSerializer { FileVersion = 161 };
+            DataBuffer buffer = new DataBuffer();
+            foreach (IWire wire in circuit.FBPElements.OfType<IWire>())
+            {
+                serializer.Serialize(wire, buffer, circuit);
+            }
+
+            using (BinaryReader reader = new BinaryReader(new MemoryStream(buffer.GetDataBuffer())))
+            {
+                List<IFBEntity> blocksRead = new List<IFBEntity> { in1, and };
+                Assert.Null(serializer.Deserialize(reader, blocksRead));
+                Assert.Same(in1.OutputConnectors[0], ((IWire)serializer.Deserialize(reader, blocksRead)).SourceConnector);
+                Assert.Equal(reader.BaseStream.Length, reader.BaseStream.Position);
+            }
         }
 
         [Fact]

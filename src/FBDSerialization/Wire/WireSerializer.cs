@@ -84,7 +84,14 @@ namespace FBDSerialization.Wire
             IFunctionBlock toblock = GetFunctionBlock((FBType)toBlockType, toBlockNumber, FBPElements);
 
             if (fromblock == null || toblock == null)
+            {
+                // The wire's path and displacement are still read past, as the reading below
+                // takes them, so the records after it stay in step: a ushort count of 8-byte
+                // points, then the displacement and a new wire's three displacement points.
+                if (this.FileVersion >= 161)
+                    br.ReadBytes(br.ReadUInt16() * 8 + 4 * 8);
                 return null;
+            }
             // Connector numbers index straight into the connector lists, so an index past the end
             // throws.
             IFBConnector sourceConnector = fromblock.OutputConnectors[fromConnectorNo];
