@@ -135,5 +135,15 @@ namespace Tests
             Assert.Equal(1, Compile("WORD2BITS([M0010], @1);\n", errors, out code));
             Assert.Empty(errors);
         }
+
+        [Fact]
+        public void AnOffsetWordDeviceMayBeJoinedWithAWordDevice()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+
+            Assert.Equal(1, Compile("[D0010] = OFFSET([D0020], [D0030]) & [D0040];\n", errors, out code));
+            Assert.Equal(new[] { "LOD D0020", "OFFSET D0030", "LOD D0040", "ANDP", "STR D0010", "END" }, Mnemonics(code));
+        }
     }
 }

@@ -632,9 +632,9 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             }
                             ValidateDeviceAddress(tempDev);
                             fillDeviceInfo(tempDev, 0);
-                            // The device type becomes BIT only when IsBitDevice returns -1. Any
-                            // other result leaves it as NONE.
-                            type.m_eDeviceType = IsBitDevice(tempDev) == -1 ? eDeviceType.E_DEVICETYPE_BIT : eDeviceType.E_INVALID_DEVICETYPE;
+                            // The device type becomes WORD only when IsBitDevice returns -1. A
+                            // bit device leaves it as NONE.
+                            type.m_eDeviceType = IsBitDevice(tempDev) == -1 ? eDeviceType.E_DEVICETYPE_WORD : eDeviceType.E_INVALID_DEVICETYPE;
                         }
                         else
                         {
