@@ -200,9 +200,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
 
 
         /// <summary>
-        /// Parses operands joined by K_EXCLUSIVE_OR in the same way as Level10, but ends each pair
-        /// with OP_XOR. BOOLEAN_TYPE is not among the listed cases, so a boolean result already
-        /// held in tmp goes to the default branch.
+        /// Parses operands joined by T_OR in the same way as Level10, but ends each pair with
+        /// E_ORP.
         /// </summary>
         void Level11(ref ExprInfo type)
         {
@@ -216,6 +215,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case ExprInfo.INT_TYPE:
                     case ExprInfo.SHORT_TYPE:
                     case ExprInfo.BYTE_TYPE:
+                    case ExprInfo.BOOLEAN_TYPE:
 
                         GenerateCode(ByteCodes.OP_NOT);
                         GenerateCode(ByteCodes.OP_NOT);
