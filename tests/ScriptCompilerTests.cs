@@ -145,5 +145,16 @@ namespace Tests
             Assert.Equal(1, Compile("[D0010] = OFFSET([D0020], [D0030]) & [D0040];\n", errors, out code));
             Assert.Equal(new[] { "LOD D0020", "OFFSET D0030", "LOD D0040", "ANDP", "STR D0010", "END" }, Mnemonics(code));
         }
+
+        [Fact]
+        public void ARealConstantOnTheLeftKeepsItsLogicalOperators()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+            int status = Compile("if (1.5 == [D0010] || 2.5 < [D0020] && [D0030] > 3.5)\n{\n  [D0040] = 1;\n}\n", errors, out code, eDataType.E_DT_FLOAT);
+
+            Assert.Equal(1, status);
+            Assert.Equal(new[] { "CMP P/EQ", "ANDP", "ORP" }, Mnemonics(code).Where(m => m == "CMP P/EQ" || m == "ANDP" || m == "ORP").ToArray());
+        }
     }
 }

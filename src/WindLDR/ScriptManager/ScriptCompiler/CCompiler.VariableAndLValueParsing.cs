@@ -37,6 +37,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case ExprInfo.SHORT_TYPE:
                     case ExprInfo.BYTE_TYPE:
                     case ExprInfo.BOOLEAN_TYPE:
+                    case E_CT_NUMREAL:
 
                         if (op == (int)eTokenId.T_EQ)
                         {
@@ -167,6 +168,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case ExprInfo.SHORT_TYPE:
                     case ExprInfo.BYTE_TYPE:
                     case ExprInfo.BOOLEAN_TYPE:
+                    case E_CT_NUMREAL:
 
                         GenerateCode(ByteCodes.OP_NOT);
                         GenerateCode(ByteCodes.OP_NOT);
@@ -216,6 +218,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     case ExprInfo.SHORT_TYPE:
                     case ExprInfo.BYTE_TYPE:
                     case ExprInfo.BOOLEAN_TYPE:
+                    case E_CT_NUMREAL:
 
                         GenerateCode(ByteCodes.OP_NOT);
                         GenerateCode(ByteCodes.OP_NOT);
