@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.DotNetBar.SuperGrid;
 using WindLDR.ConfigurationManagement;
 using WindLDR.DataClasses;
 using WindLDR.DataClasses.ExpansionModules;
@@ -63,6 +65,46 @@ namespace Tests
             Assert.Equal(0xFF, fas.GetExpansionModuleDataFromFAS(3)[0]);
             Assert.Equal(new[] { "FC6A-N16B4", "FC6A-J4A4" }, ladder.FC6AExpansionModulesInfo.FC6AExpansionModuleList[0]
                 .FindAll(FC6AExpansionModulesInfo.IsExpansionModule).Select(module => module.FC6AExpansionModuleType));
+        }
+
+        [Fact]
+        public void AThermocoupleChosenOnAJ8CU1ChannelOffersOnlyItsOwnSamplingTime()
+        {
+            ConfigurationManager.ApplicationPath = AppDomain.CurrentDomain.BaseDirectory;
+            GlobalFunctions.ProgramType = FT1AProgramType.LadderDiagram;
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            object[] sampling = null;
+            using (FC6AExpansionModulesDialog dialog = new FC6AExpansionModulesDialog(ladder, tagProvider))
+            {
+                dialog.Show();
+                ((ComboBox)dialog.Controls["cmbSlot1"]).SelectedItem = "FC6A-J8CU1";
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    FC6AAnalogModuleConfigurationDialog analog = Application.OpenForms.OfType<FC6AAnalogModuleConfigurationDialog>().FirstOrDefault();
+                    if (analog == null) return;
+                    timer.Stop();
+                    // The user picks Type K, the first signal type, for the first channel.
+                    SuperGridControl grid = (SuperGridControl)analog.Controls.Find("dgvConfigureParameterAnalogCartridges", true)[0];
+                    GridCell signalType = ((GridRow)grid.PrimaryGrid.Rows[0]).Cells[3];
+                    typeof(SuperGridControl).GetMethod("StartCellEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { signalType });
+                    ((ComboBox)signalType.EditControl).SelectedIndex = 0;
+                    typeof(SuperGridControl).GetMethod("EndCellEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, null);
+                    GridCell samplingTime = ((GridRow)grid.PrimaryGrid.Rows[0]).Cells[2];
+                    sampling = new[] { samplingTime.Value }.Concat(((ComboBox)samplingTime.EditControl).Items.Cast<object>()).ToArray();
+                    analog.Close();
+                };
+                timer.Start();
+                ((Button)dialog.Controls["btnConfigure1"]).PerformClick();
+                timer.Dispose();
+            }
+
+            // Shown and only choice: the one that is stored as this signal type's sampling time.
+            Assert.Equal(new[] { "104ms", "104ms" }, sampling.Select(Convert.ToString));
         }
     }
 }

@@ -72,6 +72,9 @@ namespace WindLDR.DialogManager
                             // Sampling time (column 1) falls back to 0 when the row was previously
                             // cleared, so the cell has a value once unlocked.
                             previousIndexOfSignalType[index] = selectedIndex;
+                            // The cell takes the chosen type before the sampling time list is
+                            // rebuilt from it; during the edit it still holds the previous type.
+                            ((GridRow)functionTableGrid.Rows[gr.RowIndex]).Cells[3].Value = comboxSelectedValue;
                             ((GridRow)functionTableGrid.Rows[gr.RowIndex]).Cells[1].Value = ((GridRow)functionTableGrid.Rows[gr.RowIndex]).Cells[1].Value == null ? 0 : ((GridRow)functionTableGrid.Rows[gr.RowIndex]).Cells[1].Value;
                             // On these modules, output channels (names starting "AQ") get no
                             // sampling-time setting in column 2.
