@@ -530,5 +530,34 @@ namespace Tests
                 Assert.Equal(new object[] { "TC", "TP", "CC", "CP", "R", "D" }, types.Items.Cast<object>().Skip(1));
             }
         }
+
+        /// <summary>
+        /// Choosing D in the upload operand data editor marks the row as word data, and choosing
+        /// R (a bit device) marks it as bit data.
+        /// </summary>
+        [Fact]
+        public void TheUploadOperandDataEditorMarksDataRegistersAsWordsAndShiftRegistersAsBits()
+        {
+            List<IOperandDataBackup> list = Enumerable.Range(0, 15).Select(n => (IOperandDataBackup)new OperandDataBackup()).ToList();
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (UploadOperandBackupData dialog = new UploadOperandBackupData(list))
+            {
+                dialog.Show();
+                DataGridView grid = CommandsTests.Field<DataGridView>(dialog, "dgvOperandDataList");
+                int type = CommandsTests.Field<DataGridViewColumn>(dialog, "colOperandType").Index;
+                ComboBox combo = new ComboBox();
+                combo.Items.AddRange(new object[] { "D", "R" });
+                typeof(UploadOperandBackupData).GetField("cmbOperandType", flags).SetValue(dialog, combo);
+                for (int row = 0; row < 2; row++)
+                {
+                    grid.CurrentCell = grid[type, row];
+                    combo.SelectedIndex = row;
+                    typeof(UploadOperandBackupData).GetMethod("cmbOperandType_SelectedIndexChanged", flags).Invoke(dialog, new object[] { combo, EventArgs.Empty });
+                }
+            }
+
+            Assert.Equal(EnumMonitorDataType.BINW, list[0].DataType);
+            Assert.Equal(EnumMonitorDataType.BIN1, list[1].DataType);
+        }
     }
 }

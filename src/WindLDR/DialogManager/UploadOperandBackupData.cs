@@ -378,9 +378,9 @@ namespace WindLDR.DialogManager
 			// changed.
 			IOperandDataBackup operandData = lstOperandDataBackup[this.dgvOperandDataList.CurrentCell.RowIndex];
 
-			// Every type stays bit data except the shift register, which switches to 16-bit binary
-			// below.
-			operandData.DataType = EnumMonitorDataType.BIN1;
+			// Every type stays 16-bit binary except the shift register, a bit device, which
+			// switches to bit data below.
+			operandData.DataType = EnumMonitorDataType.BINW;
 
 			if (opeType.Equals(strTimerCurrent))
 			{
@@ -401,7 +401,7 @@ namespace WindLDR.DialogManager
 			else if (opeType.Equals(strShiftRegister))
 			{
 				operandData.OperandType = EnumOperandTypes.ShiftRegister;
-				operandData.DataType = EnumMonitorDataType.BINW;
+				operandData.DataType = EnumMonitorDataType.BIN1;
 			}
 			else if (opeType.Equals(strDataRegister))
 			{
