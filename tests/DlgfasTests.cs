@@ -78,5 +78,27 @@ namespace Tests
             // Bit 0 SSL/TLS allowed, bit 1 kept on the SD memory card, bit 2 embedded certificate.
             Assert.Equal(0x07, written.WebServerSettingsSSLTLSForCPU & 0x07);
         }
+
+        /// <summary>
+        /// New User in the user account settings leaves the FTP permission of the user selected
+        /// before it as it was.
+        /// </summary>
+        [Fact]
+        public void ANewUserLeavesTheFtpPermissionOfTheUserSelectedBefore()
+        {
+            NewProjectSettings();
+            UserAccountSettingTable users = new UserAccountSettingTable();
+            users.AddUserAccountInfo("user1", "abc123", UserAccountSettingAccessManagement.ALLOW_ACCESS_FTP_READ_ONLY);
+            using (UserAccountSettingsDialog dialog = new UserAccountSettingsDialog(users, new WebAccessSettingTable(), false, false))
+            {
+                dialog.Show();
+                UserAccountSettingAccessManagement shown = users.GetUserAccountList()[0].AccessManagement;
+                dialog.GetType().GetMethod("btnNewUser_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { null, EventArgs.Empty });
+                dialog.DialogResult = System.Windows.Forms.DialogResult.OK;
+
+                Assert.Equal(shown, users.GetUserAccountList()[0].AccessManagement);
+            }
+        }
     }
 }

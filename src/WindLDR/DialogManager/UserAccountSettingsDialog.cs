@@ -347,11 +347,14 @@ namespace WindLDR.DialogManager
                 PathList[SearchPathNumber].Authority = PathList[SearchPathNumber].Authority | (1 << (listBoxUserAccounts.Items.Count - 1));
             }
 
+            // The new user is selected first, so the change handlers below write its permission
+            // and not that of the user selected before.
+            listBoxUserAccounts.SelectedIndex = (listBoxUserAccounts.Items.Count - 1);
+
             //Setup initial FTP Access value
             chkAllowAccessToFTPServer.Checked = true;
             rdoReadWrite.Checked = true;
 
-            listBoxUserAccounts.SelectedIndex = (listBoxUserAccounts.Items.Count - 1);
             tabControlWebUserAccess.SelectedTabIndex = 0;
 
             txtWebServerUserName.Focus();
