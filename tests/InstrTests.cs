@@ -100,6 +100,32 @@ namespace Tests
         }
 
         /// <summary>
+        /// A recipe channel of type F (decimal) holding 1.25, saved into the recipe table and read
+        /// back from it as an upload reads it: the value keeps both of its decimals.
+        /// </summary>
+        [Fact]
+        public void RecipeRealValueReadsBackFromItsTableWithAllItsDecimals()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            Ladder ladder = new Ladder();
+            ladder.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            RecipeBlock recipe = new RecipeBlock(1);
+            recipe.ChannelContents[0].StartDeviceAddr = "D0200";
+            recipe.ChannelContents[0].DataType = 4;
+            recipe.ChannelContents[0].DataList = new List<string> { 1.25.ToString(System.Globalization.CultureInfo.CurrentCulture) };
+            ladder.AddRecipe(recipe);
+            RecipeTable table = new RecipeTable();
+            table.GenerateBinaryCodes(new SymbolTable(-1), ladder);
+            Ladder uploaded = new Ladder();
+            uploaded.SetPlc(EnumPLCTypes.FC6A_C24XXXE);
+            object[] arguments = { null, null, 0, 0, 0, table.RecipeBinaryData.ToArray(), uploaded.GetPlc(), uploaded };
+
+            typeof(Ladder).Assembly.GetType("WindLDR.DataClasses.PLCs.MacToMnemonicFormatFunctions").GetMethod("RecipeTableImp").Invoke(null, arguments);
+
+            Assert.Equal(recipe.ChannelContents[0].DataList, ((RecipeBlock)uploaded.Recipies[0]).ChannelContents[0].DataList);
+        }
+
+        /// <summary>
         /// Comment download of two custom monitors, the first named with more than 255 bytes: the
         /// data has the size the download counts, and the second monitor reads back whole.
         /// </summary>

@@ -612,20 +612,18 @@ namespace WindLDR.DataClasses.PLCs
                                         {
                                             Single realVal = BitConverter.ToSingle(BitConverter.GetBytes(GlobalFunctions.MakeLong(GlobalFunctions.MakeWord(quantity[2], quantity[3]), GlobalFunctions.MakeWord(quantity[0], quantity[1]))), 0);
 
-                                            GlobalFunctions.FormatValue(realVal);
+                                            string realText = GlobalFunctions.FormatValue(realVal);
 
-                                            // Values whose default text uses exponent notation
-                                            // (contains "+") keep that form. All others are
-                                            // written with invariant culture and one decimal
-                                            // place, so the text does not depend on the local
-                                            // decimal separator.
+                                            // The value is written with its seven significant
+                                            // digits in the culture in use, the form the recipe
+                                            // table's writer parses back, so no decimal is lost.
                                             if (k == 0)
                                             {
-                                                ((RecipeBlock)recipe).ChannelContents[jsonIndex].DataList[k] = realVal.ToString().Contains("+") ? realVal.ToString() : realVal.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
+                                                ((RecipeBlock)recipe).ChannelContents[jsonIndex].DataList[k] = realText;
                                             }
                                             else
                                             {
-                                                ((RecipeBlock)recipe).ChannelContents[jsonIndex].DataList.Add(realVal.ToString().Contains("+") ? realVal.ToString() : realVal.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture));
+                                                ((RecipeBlock)recipe).ChannelContents[jsonIndex].DataList.Add(realText);
                                             }
 
                                         }
