@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using WindLDR.ConfigurationManagement;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
@@ -48,6 +50,35 @@ namespace Tests
             Assert.False(ConfigurationManager.Instance.ValidateCoil(GlobalFunctions.CurrentPLC, 1358));
             GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
             Assert.True(ConfigurationManager.Instance.ValidateCoil(GlobalFunctions.CurrentPLC, 1358));
+        }
+
+        /// <summary>
+        /// A SIF file whose two device sections to read follow each other: the devices of both
+        /// are read.
+        /// </summary>
+        [Fact]
+        public void SifDevicesOfASectionRightAfterAnotherAreRead()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllLines(file, new[]
+                {
+                    "[BIT]", "0\t0\tInput\tI\t1\tBit\tR\t4\t0\t7\t0\t0\t0\t0\t0\t0\t10\t1",
+                    "[WORD]", "0\t0\tData Register\tD\t2\tWord\tRW\t4\t0\t99\t0\t0\t0\t0\t0\t0\t10\t1",
+                });
+                Config.Core.SIFReader reader = new Config.Core.SIFReader() { ConfigFile = file };
+                reader.ReadableDeviceProps.AddRange(new[] { "BIT", "WORD" });
+                Dictionary<string, TCE.ICore.Interfaces.IDeviceProperty> devices = new Dictionary<string, TCE.ICore.Interfaces.IDeviceProperty>();
+
+                reader.Read(devices);
+
+                Assert.Equal(new[] { "I (Input)", "D (Data Register)" }, devices.Keys);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

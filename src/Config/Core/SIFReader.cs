@@ -53,6 +53,7 @@ namespace Config.Core
         public void Read(Dictionary<string, IDeviceProperty> DeviceProps)
         {
             string line = string.Empty;
+            string nextHeader = null;
             bool readableDevice = false;
 
             try
@@ -62,8 +63,9 @@ namespace Config.Core
                 // ConfigFile must be set first, or the open throws and only CreateSections runs.
                 using (TextReader tr = new StreamReader(cfgFile))
                 {
-                    while ((line = tr.ReadLine()) != null)
+                    while ((line = nextHeader ?? tr.ReadLine()) != null)
                     {
+                        nextHeader = null;
                         readableDevice = false;
                         // A line starts a section to read when it begins with "[name]" for a name
                         // in ReadableDeviceProps. Lines of other sections are passed over one by
@@ -81,12 +83,14 @@ namespace Config.Core
                         continue;
 
                         // Device lines run until the next line starting with "[". That header is
-                        // consumed here, so the outer loop resumes at the line after it without
-                        // testing it.
+                        // kept, so the outer loop tests it before reading on.
                         while ((line = tr.ReadLine()) != null)
                         {
                             if (line.StartsWith("["))
+                            {
+                                nextHeader = line;
                                 break;
+                            }
 
                             // Blank lines and lines starting with ";" are comments.
                             if (line != "" && !line.StartsWith(";"))
