@@ -1,18 +1,22 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using MonitorSimulationManager.MonitorSimulationManager;
 using WindLDR.DataClasses;
+using WindLDR.DataClasses.Instructions.AdvancedInstructions;
 using WindLDR.DialogManager;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
 using WindLDR.Globals.Functions;
 using WindLDR.Globals.Objects;
 using WindLDR.Globals.PLCCommunication;
+using WindLDR.Globals.Structures;
 using WindLDR.MonitorSimulationManager;
 using WindLDR.PLCCommunication;
+using WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView;
 using WindLDR.TagManager;
 using Xunit;
 
@@ -119,6 +123,33 @@ namespace Tests
 
             Assert.False(leftOpen);
             Assert.Equal(false, cancelled);
+        }
+
+        /// <summary>
+        /// The simulated value of XCHG(L) in decimal: -1 in the counter operand C0 is drawn as -1
+        /// in the data register operand D0 is (it was drawn 4294967295).
+        /// </summary>
+        [Fact]
+        public void ANegativeLongCounterValueOfAnExchangeIsShownSigned()
+        {
+            GlobalFunctions.PLCType = EnumPLCTypes.FC6A_C24XXXE;
+            GlobalObjects.IsOperandValuesInDec = true;
+            int[] Drawn(string operand)
+            {
+                Exchange exchange = new Exchange(Point.Empty);
+                exchange.SetDataType(EnumDataTypes.Long);
+                exchange.SetOperand(1, new OperandStruct(EnumOperandFieldType.RealNumber, false, operand));
+                exchange.SetCurrentValue(1, 0xFFFFFFFF);
+                AdvancedInstructionsView view = new AdvancedInstructionsView { RungElement = exchange, EditorMode = EnumEditorMode.Simulation };
+                using (Bitmap bitmap = new Bitmap(400, 200))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    view.MonitorSimulateCoil(exchange, graphics, Point.Empty, true);
+                    return Enumerable.Range(0, 400 * 200).Select(p => bitmap.GetPixel(p % 400, p / 400).ToArgb()).ToArray();
+                }
+            }
+
+            Assert.Equal(Drawn("D0000"), Drawn("C0000"));
         }
     }
 }

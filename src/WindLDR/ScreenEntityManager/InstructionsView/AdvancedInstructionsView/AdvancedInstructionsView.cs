@@ -211,9 +211,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.AdvancedInstructionsView
                                         case "(L)":
                                             if (WindLDR.Globals.Objects.GlobalObjects.IsOperandValuesInDec)
                                             {
-                                                // Unlike the 3/4/5 group, this group shows "(I)" and
-                                                // "(L)" without a signed cast.
-                                                monitoredValue = rungElement.GetCurrentValue(i).ToString();
+                                                monitoredValue = (rungElement.GetDataTypeSymbol() == "(L)" ? (int)rungElement.GetCurrentValue(i) : (short)rungElement.GetCurrentValue(i)).ToString();
                                             }
                                             else
                                             {

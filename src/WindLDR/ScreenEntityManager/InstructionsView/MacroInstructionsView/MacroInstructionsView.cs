@@ -205,7 +205,7 @@ namespace WindLDR.ScreenEntityManager.InstructionsView.MacroInstructionsView
                                     }
                                     else
                                     {
-                                        sValue = rungElement.GetCurrentValue(iIndex).ToString();
+                                        sValue = (rungElement.GetDataTypeSymbol() == "(L)" ? (int)rungElement.GetCurrentValue(iIndex) : (short)rungElement.GetCurrentValue(iIndex)).ToString();
                                     }
                                     break;
                             }
