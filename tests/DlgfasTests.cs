@@ -100,5 +100,21 @@ namespace Tests
                 Assert.Equal(shown, users.GetUserAccountList()[0].AccessManagement);
             }
         }
+
+        [Fact]
+        public void AUserWithReadWriteAccessIsShownAndKeptAsReadWrite()
+        {
+            NewProjectSettings();
+            UserAccountSettingTable users = new UserAccountSettingTable();
+            UserAccountSettingAccessManagement access = UserAccountSettingAccessManagement.ALLOW_ACCESS_FTP_READ_WRITE | UserAccountSettingAccessManagement.ALLOW_ACCESS_PLCAPP_READ_WRITE;
+            users.AddUserAccountInfo("user1", "abc123", access);
+            using (UserAccountSettingsDialog dialog = new UserAccountSettingsDialog(users, new WebAccessSettingTable(), false, false))
+            {
+                dialog.Show();
+                dialog.DialogResult = System.Windows.Forms.DialogResult.OK;
+
+                Assert.Equal(access, users.GetUserAccountList()[0].AccessManagement);
+            }
+        }
     }
 }

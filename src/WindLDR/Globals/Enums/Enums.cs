@@ -3444,11 +3444,11 @@ namespace WindLDR.Globals.Enums
         ReadOnly = 0x02,
         ReadWrite_toPLCfromAPP = 0x04,
         ReadOnly_toPLCfromAPP = 0x08,
-        ALLOW_ACCESS_FTP_READ_ONLY = 256,
-        ALLOW_ACCESS_FTP_READ_WRITE = 257,
-        ALLOW_ACCESS_PLCAPP_READ_ONLY = 258,
-        ALLOW_ACCESS_PLCAPP_READ_WRITE = 259,
-        NO_ACCESS = 260
+        ALLOW_ACCESS_FTP_READ_ONLY = ReadOnly,
+        ALLOW_ACCESS_FTP_READ_WRITE = ReadWrite,
+        ALLOW_ACCESS_PLCAPP_READ_ONLY = ReadOnly_toPLCfromAPP,
+        ALLOW_ACCESS_PLCAPP_READ_WRITE = ReadWrite_toPLCfromAPP,
+        NO_ACCESS = Disallow
     }
 
     /// <summary>
