@@ -10,15 +10,18 @@ using FBCommonInterfaces;
 using FBD.CommonEnumerations;
 using FBDCompilationDeCompilation.CodeFile;
 using FBDDataClasses;
+using FBDDataClasses.BasicDrawing.FunctionalBlocks.AnalogFunctionBlocks;
 using FBDConfigurationManagement;
 using FBDPropertySheetManager;
 using FBDPropertySheetManager.GridProperties;
+using FBDPropertySheetManager.PropertyClasses.Terminals;
 using FBDScreenManager;
 using FBDSerialization;
 using FBDValidation;
 using Globals.FBD;
 using WindLDR;
 using WindLDR.ConfigurationManagement;
+using WindLDR.GlobalPropertySheetManager;
 using WindLDR.Globals;
 using WindLDR.Globals.Constants;
 using WindLDR.Globals.Enums;
@@ -180,6 +183,36 @@ namespace Tests
 
             Assert.Equal("I0003", ChildValue(item, "Input_1", "DeviceAddress_2"));
             Assert.Equal(string.Empty, ChildValue(item, "Input_0", "DeviceAddress_1"));
+        }
+
+        /// <summary>
+        /// An analog input whose sheet opens on a touch analog channel (2 to 5, no limits shown)
+        /// gets its limits back in that sheet when its address leaves those channels, and takes a
+        /// maximum typed there. The address edit is handed to the sheet's handler itself: the
+        /// controller's device lists have no analog input addresses yet.
+        /// </summary>
+        [Fact]
+        public void AnAnalogInputMovedOffTheTouchAnalogChannelsTakesTheMaximumTypedInItsSheet()
+        {
+            GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected = true;
+            try
+            {
+                IFunctionBlock input = PlaceOther(FBType.ANALOGINPUT, 0);
+                input.OperandStructure.AllocationNumber = "I0002";
+                FBDPropertySheetHandler handler = new FBDPropertySheetHandler();
+                handler.AfterPropertyUpdationCompleted += (s, e) => { };
+                FBDPropertyGridItem item = handler.GetPropertiesOfSelectedInstruction(input, new TagProvider(), table, screenManager.GetMainCircuitDaigram());
+                AnalogInputProperty sheet = (AnalogInputProperty)handler.PropertyCollection;
+
+                sheet.HandlePropertyValueChanged(new PropertySpecEventArgs(item.Properties.GetPropertyForName("BlockNumber_0"), "I0006", "I0002"));
+                sheet.HandlePropertyValueChanged(new PropertySpecEventArgs(item.Properties.GetPropertyForName("MaxVal"), "500", "1000"));
+
+                Assert.Equal("500", ((AnalogInput)input).MaxValue);
+            }
+            finally
+            {
+                GlobalFunctions.IsEnhancedFT1ATouchAnalogSelected = false;
+            }
         }
 
         /// <summary>

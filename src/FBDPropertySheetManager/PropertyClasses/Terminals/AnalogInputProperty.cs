@@ -20,9 +20,9 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
     {
 
         /// <summary>
-        /// This flag is set only in the constructor, so whether MinVal and MaxVal are created and
-        /// edited depends on the block number the sheet was opened with. HandlePropertyValueChanged
-        /// adds and removes those properties at run time but does not change this flag.
+        /// The constructor clears this flag for a block opened on a touch analog channel (2 to 5),
+        /// so MinVal and MaxVal are then neither created nor edited. HandlePropertyValueChanged
+        /// sets it again when it adds those properties back.
         /// </summary>
         bool showMinMaxValues = true;
 
@@ -152,6 +152,7 @@ namespace FBDPropertySheetManager.PropertyClasses.Terminals
                         string maxValue = XMLResourceManager.Default.GetMLString("AI_MAXIMUM_VALUE_0");
                         AddIntegerValueProperty("MaxVal", parameters, maxValue);
                         AddIntegerValueProperty("MinVal", parameters, minValue);
+                        showMinMaxValues = true;
                         CanRefresAllProerties = true;
                         AnalogInput analogInput = (AnalogInput)functionBlock;
                         analogInput.MinValue = analogInput.DefaultMinValue;
