@@ -184,5 +184,26 @@ namespace Tests
                 Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)["DataSize"].SetValue(runa, "2")));
             }
         }
+
+        /// <summary>
+        /// An FC5A's RUNA typed in the bar with its two devices only, so with no slot number: an
+        /// edit of its first device in the sheet is refused with a message, not an exception.
+        /// </summary>
+        [Fact]
+        public void ASheetEditOfARunaTypedWithoutASlotIsRefusedWithAMessage()
+        {
+            CommandsTests.NewMainForm().Dispose();
+            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
+            using (MainForm form = new MainForm())
+            {
+                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
+                CoordinateAndScaleInstructionTests.Place(form, "RUNA", "D0 D10", 0, 1);
+                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                LDRPropertyGridItem runa = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+
+                Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)["TagName_0"].SetValue(runa, "D0005")));
+            }
+        }
     }
 }

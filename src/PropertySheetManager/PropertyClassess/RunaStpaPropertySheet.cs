@@ -388,9 +388,9 @@ namespace PropertySheetManager.PropertyClassess
             string sSlot_Number = "SlotNumber";
             TextBoxX _slotNumberText = (TextBoxX)GetControlForName(i, sSlot_Number.ToString());
             NumericUpDown _slotNumber = new NumericUpDown();
-            // Convert.ToInt32 throws a FormatException on empty or non-numeric text; a null string
-            // gives 0. A slot of 0 is rejected here with error 9.
-            if (Convert.ToInt32(_slotNumberText.Text) == 0)
+            // An empty or non-numeric slot (an instruction placed without one) is rejected here
+            // with error 9, as a slot of 0 is.
+            if (!int.TryParse(_slotNumberText.Text, out int slot) || slot == 0)
             {
 
                 HelperFunctions.ShowError(9, string.Empty, string.Empty);
@@ -401,7 +401,7 @@ namespace PropertySheetManager.PropertyClassess
 
             // When the slot exceeds the model maximum, no conversion happens and _slotNumber keeps
             // its default Value of 0. The range check further down then rejects it with error 2.
-            if (Convert.ToInt32(_slotNumberText.Text) <= MAX_ALLOWED_SLOT_NUMBER)
+            if (slot <= MAX_ALLOWED_SLOT_NUMBER)
             {
                 // The lower bound is 1, so a zero slot is refused here with error 9.
                 _slotNumber = ConvertTextBoxToNumbericUpDownControl((TextBoxX)GetControlForName(i, "SlotNumber"), 1, MAX_ALLOWED_SLOT_NUMBER);
