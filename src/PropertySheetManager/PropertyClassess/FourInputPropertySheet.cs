@@ -922,8 +922,9 @@ namespace PropertySheetManager.PropertyClassess
 
                 GetSymbolRef(symbolRefSource, commandID, enmValueType);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 return false;
             }
             return true;
