@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using WindLDR.CommonInterfaces.RungManagement;
 using WindLDR.CommonInterfaces.TagManager;
@@ -124,6 +125,45 @@ namespace Tests
 
             Assert.Equal(1, remoteHosts.GetNumberOfRemoteHosts());
             Assert.Equal((ushort)503, remoteHosts.GetRemoteHost(0).Port);
+        }
+
+        /// <summary>
+        /// A host added on the connection settings page, as the Modbus TCP client settings add
+        /// one, is still in the page's list after an MC protocol client's settings are accepted.
+        /// </summary>
+        [Fact]
+        public void AHostAddedOnTheConnectionPageStaysAfterAnMCProtocolClientIsAccepted()
+        {
+            FAS_FC6A_Book fas = NewFC6ABookProjectSettings(out Ladder ladder);
+            ladder.RemoteHostList.AddRemoteHost("192.168.1.5", 5000, "first");
+            IRemoteHostList remoteHosts = ladder.RemoteHostList.DeepClone();
+            remoteHosts.AddRemoteHost("192.168.1.6", 5000, "second");
+            Hashtable modbusInfo = new Hashtable();
+            TagProvider tagProvider = new TagProvider();
+            tagProvider.AddSymbolTable(new SymbolTable(-1));
+            using (UctrlConnectionSettings page = new UctrlConnectionSettings())
+            {
+                page.Initialize(tagProvider, ladder, ref modbusInfo, ref remoteHosts, fas);
+                Timer timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (MCProtocolClient client in Application.OpenForms.OfType<MCProtocolClient>().ToList())
+                    {
+                        CommandsTests.Field<ComboBox>(client, "cmbRemoteHost").SelectedIndex = 0;
+                        CommandsTests.Field<TextBox>(client, "txtExecutionDevice").Text = "M0000";
+                        CommandsTests.Field<TextBox>(client, "txtErrorStatus").Text = "D0000";
+                        CommandsTests.Field<Button>(client, "btnOK").PerformClick();
+                    }
+                };
+                timer.Start();
+                object accepted = typeof(UctrlConnectionSettings).GetMethod("ShowMCProtocolClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(page, new object[] { 0 });
+                timer.Dispose();
+                Assert.True((bool)accepted);
+            }
+
+            Assert.Equal(2, remoteHosts.GetNumberOfRemoteHosts());
+            Assert.Equal("192.168.1.6", remoteHosts.GetRemoteHost(1).Host);
         }
     }
 }

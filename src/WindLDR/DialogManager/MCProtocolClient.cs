@@ -11,7 +11,7 @@ using WindLDR.Globals.ResourceManagement;
 namespace WindLDR.DialogManager
 {
     /// <summary>
-    /// Settings of a connection used as MC protocol client: the remote host (from the program's
+    /// Settings of a connection used as MC protocol client: the remote host (from the edited
     /// remote host list), receive timeout, TCP or UDP, the devices that start the requests and
     /// take the error status, and the requests (local device, read/write of bits/words, remote
     /// device and points). OK keeps the edited copies in ConnectionSetting and PLCProtocolTable.
@@ -41,7 +41,7 @@ namespace WindLDR.DialogManager
         /// Shows copies of the connection's settings and its protocol table.
         /// </summary>
         /// <param name="connectionNo">connection number (1-based), the number of the table.</param>
-        public MCProtocolClient(ILadder ladder, ITagProvider tagManager, int connectionNo, ConnectionSettings connectionSetting, IPLCProtocolTable table)
+        public MCProtocolClient(IRemoteHostList hosts, ITagProvider tagManager, int connectionNo, ConnectionSettings connectionSetting, IPLCProtocolTable table)
         {
             this.tagManager = tagManager;
             this.connectionNo = connectionNo;
@@ -49,7 +49,6 @@ namespace WindLDR.DialogManager
             PLCProtocolTable = (PLCProtocolTable)table.Clone();
             InitializeComponent();
 
-            IRemoteHostList hosts = ladder.RemoteHostList;
             for (int i = 0; i < hosts.GetNumberOfRemoteHosts(); i++)
             {
                 cmbRemoteHost.Items.Add((i + 1) + ": " + hosts.GetRemoteHost(i).Host + " : " + hosts.GetRemoteHost(i).Port);

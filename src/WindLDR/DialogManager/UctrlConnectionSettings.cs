@@ -604,7 +604,10 @@ namespace WindLDR.DialogManager
                 connectionSetting.EthernetPort = this.Connections[no].EthernetPort;
             }
 
-            using (var dlg = new MCProtocolClient(this.ladder, tagManager, no + 1, connectionSetting, table))
+            // The dialog offers the hosts of this page's list, given as a copy, as the Modbus TCP
+            // client settings are.
+            IRemoteHostList remoteHosts = remoteHostListLocal.DeepClone();
+            using (var dlg = new MCProtocolClient(remoteHosts, tagManager, no + 1, connectionSetting, table))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
@@ -615,11 +618,11 @@ namespace WindLDR.DialogManager
 
                     // changed remote host of MC-Protocol client
                     remoteHostListLocal.ClearAllRemoteHosts();
-                    // The local host list is rebuilt from the ladder's list, not from a clone
-                    // returned by the dialog.
-                    for (int i = 0; i < ladder.RemoteHostList.GetNumberOfRemoteHosts(); i++)
+                    // The local host list is rebuilt from the copy the dialog was given, so host
+                    // edits made earlier on this page stay.
+                    for (int i = 0; i < remoteHosts.GetNumberOfRemoteHosts(); i++)
                     {
-                        IRemoteHost tempHost = ladder.RemoteHostList.GetRemoteHost(i);
+                        IRemoteHost tempHost = remoteHosts.GetRemoteHost(i);
                         remoteHostListLocal.AddRemoteHost(tempHost.Host, tempHost.Port, tempHost.Comment, tempHost.EthernetPortNumber);
                     }
                     return true;
