@@ -516,6 +516,42 @@ namespace Tests
         }
 
         /// <summary>
+        /// A standard mode ZRN whose D1 the operand field does not take as a device, with S3
+        /// typed in the operand input dialog: OK checks the three devices it takes (the check's
+        /// message is answered) instead of reading a fourth.
+        /// </summary>
+        [Fact]
+        public void OKForAZeroReturnWithThreeDevicesTakenChecksThemWithoutAFourth()
+        {
+            WindLDR.DataClasses.Instructions.MacroInstructions.ZeroReturn zrn = new WindLDR.DataClasses.Instructions.MacroInstructions.ZeroReturn(new Point(0, 0));
+            zrn.SetOperandList(new List<OperandStruct>
+            {
+                new OperandStruct(EnumOperandFieldType.ConstantType, false, "1"),
+                new OperandStruct(EnumOperandFieldType.Variable, false, "D0000"),
+                new OperandStruct(EnumOperandFieldType.Variable, false, "D0100"),
+                new OperandStruct(EnumOperandFieldType.Variable, false, "I0000"),
+                new OperandStruct(EnumOperandFieldType.Operand1, false, "Q0000")
+            });
+            zrn.SetCommunicationDataSize(11);
+            string[] standardMode = { "0", "100", "100", "-1", "100", "100", "100", "0", "0", "0", "0" };
+            for (int index = 0; index < standardMode.Length; index++)
+            {
+                zrn.SetCommunicationData(index, standardMode[index]);
+            }
+            using (OperandInputDialog dialog = new OperandInputDialog(zrn, new OperandStruct(EnumOperandFieldType.Variable, false, "I0000") { Index = 3 }, provider, -1, ladder))
+            {
+                dialog.SetUpDialog();
+                dialog.Show();
+                Find(dialog, "txtOperand").Text = "I0001";
+                Timer answer = new Timer { Interval = 300 };
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != dialog).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                answer.Start();
+                dialog.GetType().GetMethod("btnOk_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                answer.Dispose();
+            }
+        }
+
+        /// <summary>
         /// The upload operand data editor offers each of its device types by the prefix the
         /// controller read takes.
         /// </summary>

@@ -665,8 +665,9 @@ namespace WindLDR.DialogManager
 
       if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType) && cursorType == 1244 && TagArgs.Length >= 3)
       {
-        // Communication data 0 and 10 select which TagArgs entry is validated as operand number 5.
-        if (rungElement.GetCommunicationData(0).Equals("0") && rungElement.GetCommunicationData(10).Equals("0"))
+        // Communication data 0 and 10 select which TagArgs entry is validated as operand number 5;
+        // in standard mode it is TagArgs[3], which exists only when four operands were converted.
+        if (rungElement.GetCommunicationData(0).Equals("0") && rungElement.GetCommunicationData(10).Equals("0") && TagArgs.Length >= 4)
         {
           TagArgs[3].OperandNumber = 5;
         }
@@ -680,7 +681,8 @@ namespace WindLDR.DialogManager
       {
         TagValidator tv = TagValidator.Instance;
 
-        // These two range checks apply only when communication data 0 and 10 are both "0".
+        // These two range checks apply only when communication data 0 and 10 are both "0"; the
+        // second one only when a fourth operand was converted.
         if (rungElement.GetCommunicationData(0).Equals("0") && rungElement.GetCommunicationData(10).Equals("0"))
         {
           uint rangeSize = 14;
@@ -693,7 +695,7 @@ namespace WindLDR.DialogManager
           }
 
           rangeSize = 4;
-          if (!tv.OperandRangeCheck(TagArgs[3].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
+          if (TagArgs.Length >= 4 && !tv.OperandRangeCheck(TagArgs[3].AllocationNumber, EnumDataTypes.NoDataType, rangeSize))
           {
             HelperFunctions.ShowError(3, TagArgs[3].AllocationNumber, string.Empty);
             txtOperand.Focus();
