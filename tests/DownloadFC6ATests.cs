@@ -554,6 +554,7 @@ namespace Tests
         {
             using (MainForm form = CommandsTests.NewMainForm())
             {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
                 Ladder ladder = Field<Ladder>(form, "ladder");
                 Place(form, ladder.GetRung(0), 0, "LOD", "I0");
                 Place(form, ladder.GetRung(0), 1, "FIFOF", "D100 4 D200 D202");
