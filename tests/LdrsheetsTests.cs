@@ -165,11 +165,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// An FC5A's RUNA typed in the bar with data address 200 (addresses end at 127): an edit of
-        /// its data size in the sheet is refused with a message, not an exception.
+        /// An FC5A's RUNA typed in the bar with data address 200 (addresses end at 127), or with
+        /// its two devices only, so with no slot number: an edit in its sheet is refused with a
+        /// message, not an exception.
         /// </summary>
-        [Fact]
-        public void ASheetEditOfARunaWithDataAddress200IsRefusedWithAMessage()
+        [Theory]
+        [InlineData("D0 D10 1 200 0 1", "DataSize", "2")]
+        [InlineData("D0 D10", "TagName_0", "D0005")]
+        public void ASheetEditOfARunaWithABadDataAddressOrNoSlotIsRefusedWithAMessage(string operands, string property, string value)
         {
             CommandsTests.NewMainForm().Dispose();
             GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
@@ -177,32 +180,11 @@ namespace Tests
             {
                 typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                 CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
-                CoordinateAndScaleInstructionTests.Place(form, "RUNA", "D0 D10 1 200 0 1", 0, 1);
+                CoordinateAndScaleInstructionTests.Place(form, "RUNA", operands, 0, 1);
                 typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                 LDRPropertyGridItem runa = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
 
-                Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)["DataSize"].SetValue(runa, "2")));
-            }
-        }
-
-        /// <summary>
-        /// An FC5A's RUNA typed in the bar with its two devices only, so with no slot number: an
-        /// edit of its first device in the sheet is refused with a message, not an exception.
-        /// </summary>
-        [Fact]
-        public void ASheetEditOfARunaTypedWithoutASlotIsRefusedWithAMessage()
-        {
-            CommandsTests.NewMainForm().Dispose();
-            GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
-            using (MainForm form = new MainForm())
-            {
-                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
-                CoordinateAndScaleInstructionTests.Place(form, "RUNA", "D0 D10", 0, 1);
-                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                LDRPropertyGridItem runa = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
-
-                Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)["TagName_0"].SetValue(runa, "D0005")));
+                Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)[property].SetValue(runa, value)));
             }
         }
     }
