@@ -92,20 +92,18 @@ namespace Tests
             return reopened.AllRungs.SelectMany(read => read.RungElementList).Single(e => e.GetCoilType() == element.GetCoilType());
         }
 
+        /// <summary>
+        /// A RAMPL (saved in the controller-specific pulse layout) and a JOG, each set to Integer,
+        /// come back as Integer.
+        /// </summary>
         [Fact]
-        public void RampPulseOutputKeepsItsDataTypeWhenSavedAndOpened()
+        public void PulseInstructionsKeepTheirDataTypeWhenSavedAndOpened()
         {
-            RampPulseOutputWithLinerInterpolation ramp = new RampPulseOutputWithLinerInterpolation(new Point(0, 0));
-            ramp.SetDataType(EnumDataTypes.Integer);
-            Assert.Equal(EnumDataTypes.Integer, SavedAndReopened(ramp).DataType);
-        }
-
-        [Fact]
-        public void JogKeepsItsDataTypeWhenSavedAndOpened()
-        {
-            JOGControl jog = new JOGControl(new Point(0, 0));
-            jog.SetDataType(EnumDataTypes.Integer);
-            Assert.Equal(EnumDataTypes.Integer, SavedAndReopened(jog).DataType);
+            foreach (Pulse pulse in new Pulse[] { new RampPulseOutputWithLinerInterpolation(new Point(0, 0)), new JOGControl(new Point(0, 0)) })
+            {
+                pulse.SetDataType(EnumDataTypes.Integer);
+                Assert.Equal(EnumDataTypes.Integer, SavedAndReopened(pulse).DataType);
+            }
         }
 
         /// <summary>
