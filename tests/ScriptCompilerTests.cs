@@ -147,6 +147,19 @@ namespace Tests
         }
 
         [Fact]
+        public void AWordFunctionRefusesABitOperand()
+        {
+            var errors = new List<ScriptCompilationError>();
+            IScriptCode code;
+            // The program loads the script functions' argument counts at its start.
+            WindLDR.ScriptManager.ConfigurationManager.ConfigManager.Instance.WLRScriptInstructions = WindLDR.ConfigurationManagement.ConfigurationManager.Instance.GetWLRScriptInstructions();
+
+            Assert.Equal(1, Compile("[D0010] = MIN([D0020], [D0030]);\n", errors, out code));
+            Assert.Equal(0, Compile("[D0010] = MIN([M0020], [D0030]);\n", errors, out code));
+            Assert.Equal("Word Device expected", errors.Single().message);
+        }
+
+        [Fact]
         public void ARealConstantOnTheLeftKeepsItsLogicalOperators()
         {
             var errors = new List<ScriptCompilationError>();

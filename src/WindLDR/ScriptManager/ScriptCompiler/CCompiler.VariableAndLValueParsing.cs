@@ -1102,11 +1102,11 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 IsDelValidateDeviceStringMap.Add(strR, resultantValue);
                           
                             }
-                        if (resultantValue)
+                        // Under WLR the string must also pass the read-write word filter, so a bit
+                        // address is not accepted on this first attempt.
+                        if (resultantValue && CheckDeviceAgainstFilter(devInfo.m_eDeviceFilter, strR) == 1)
                         {
                             isValid = ValidateDeviceAddress(strR);
-                            // Under WLR a bit address can still be accepted on this first attempt
-                            // and recorded as a bit device.
                             int res = IsBitDevice(strR);
 
                             type.m_eDeviceType = (res == -1) ? eDeviceType.E_DEVICETYPE_WORD : eDeviceType.E_DEVICETYPE_BIT;
@@ -1185,7 +1185,7 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                                 IsDelValidateDeviceStringMap.Add(strR, resultantValue);
 
                             }
-                            if (resultantValue)
+                            if (resultantValue && CheckDeviceAgainstFilter(devInfo.m_eDeviceFilter, strR) == 1)
                             {
 
                                 isValid = ValidateDeviceAddress(strR);
