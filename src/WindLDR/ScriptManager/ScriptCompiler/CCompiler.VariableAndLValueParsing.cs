@@ -545,8 +545,8 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                     }
                     else
                     {
-                        // An '@' that is not the first character is validated the same way. This
-                        // path registers the device but emits no push instruction.
+                        // An '@' that is not the first character is validated, registered and
+                        // pushed the same way.
                         if (ValidateTemporaryDevice(strD) != 0)
                             isValidDevice = true;
 
@@ -556,6 +556,10 @@ namespace WindLDR.ScriptManager.ScriptCompiler
                             DeviceInfo se = new DeviceInfo();
                             se.m_sDevice = strV;
                             AddScriptDevices(se);
+
+                            m_pCode.GenerateCode(ByteCodes.OP_PUSH_DEVICE,
+                                    0,
+                                    se);
                         }
                         else
                         {
