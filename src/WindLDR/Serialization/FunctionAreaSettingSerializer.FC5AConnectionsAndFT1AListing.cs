@@ -724,12 +724,11 @@ namespace WindLDR.Serialization
 
         static string GetStringValueForAnalogCartridgeData(EnumAnalogCartridgeDataType dataType, string strValue)
         {
-            // BCD values are scaled by 0.1 and written with the current culture's decimal
-            // separator plus a trailing 0. For example, "123" gives 12.3 and prints as "12.30" in
-            // an en-US culture.
+            // BCD values are scaled by 0.1 and written with one decimal in the current culture.
+            // For example, "123" prints as "12.3" and "120" as "12.0" in an en-US culture.
             if (dataType == EnumAnalogCartridgeDataType.Bcd || dataType == EnumAnalogCartridgeDataType.FourDigitBcd)
             {
-                strValue = string.Format("{0}" + System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + "0", Convert.ToDouble(strValue) * 0.1);
+                strValue = string.Format("{0:F1}", Convert.ToDouble(strValue) * 0.1);
             }
 
             return strValue;
