@@ -53,6 +53,8 @@ namespace Tests
                     Field<TextBox>(dialog, "txtSource1TagName").Text = "D0100";
                     Field<TextBox>(dialog, "txtSource2TagName").Text = "M0100";
                     Field<TextBox>(dialog, "txtSource3TagName").Text = "M0200";
+                    // A comment of 400 UTF-8 bytes is cut to the 255 a comment holds, as for the other sources.
+                    Field<TextBox>(dialog, "txtSource1Comment").Text = new string('\u00e9', 200);
                     Field<DevComponents.Editors.DoubleInput>(dialog, "ipSetPointControl").Value = 123;
                     Field<ComboBox>(dialog, "cmbControlAction").SelectedIndex = 1;
                     dialog.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
@@ -77,6 +79,7 @@ namespace Tests
             var pid = Assert.IsType<WindLDR.DataClasses.Instructions.AdvancedInstructions.PIDTouchSettings>(settings);
             Assert.Equal(123, pid.PIDTouchControlSettingss.SetPoint);
             Assert.Equal(1, pid.PIDTouchControlSettingss.ControlAction);
+            Assert.Equal(new string('\u00e9', 127), provider.GetSymbolTable(-1).GetComment("D0100"));
         }
     }
 }

@@ -1128,6 +1128,8 @@ namespace WindLDR.DialogManager
             this.txtSource1Comment.Name = "txtSource1Comment";
             this.txtSource1Comment.Size = new System.Drawing.Size(117, 100);
             this.txtSource1Comment.TabIndex = 14;
+            this.txtSource1Comment.TextChanged += new System.EventHandler(this.txtSource1Comment_TextChanged);
+            this.txtSource1Comment.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtSource1Comment_KeyDown);
             // 
             // txtSource1AllocationNo
             // 

@@ -848,9 +848,11 @@ namespace WindLDR.DialogManager
             }
         }
 
+        private void txtSource1Comment_TextChanged(object sender, EventArgs e) { CommentTextChanged(txtSource1Comment); }
         private void txtSource2Comment_TextChanged(object sender, EventArgs e) { CommentTextChanged(txtSource2Comment); }
         private void txtSource3Comment_TextChanged(object sender, EventArgs e) { CommentTextChanged(txtSource3Comment); }
         private void txtSource4Comment_TextChanged(object sender, EventArgs e) { CommentTextChanged(txtS4Comment); }
+        private void txtSource1Comment_KeyDown(object sender, KeyEventArgs e) { CommentKeyDown(txtSource1Comment, e); }
         private void txtSource2Comment_KeyDown(object sender, KeyEventArgs e) { CommentKeyDown(txtSource2Comment, e); }
         private void txtSource3Comment_KeyDown(object sender, KeyEventArgs e) { CommentKeyDown(txtSource3Comment, e); }
         private void txtSource4Comment_KeyDown(object sender, KeyEventArgs e) { CommentKeyDown(txtS4Comment, e); }
