@@ -113,6 +113,8 @@ namespace WindLDR.MonitorSimulationManager.Simulation
             bool opened = SimulationGlobals.CloseHandle(COMHandle);
             if (!opened)
                 return false;
+            // The handle is marked "not open" again, so a later Open on this instance can open the port.
+            COMHandle = (IntPtr)(-1);
 
             // After a successful close the status is CONNECTION_ERROR rather than
             // CONNECTION_ENDED. ReadCommPort only waits on CONNECTION_ENDED, so later reads are
