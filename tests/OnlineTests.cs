@@ -157,6 +157,18 @@ namespace Tests
             });
         }
 
+        /// <summary> With no controller at the address, the reads of the network settings fail and the read says so with -1. </summary>
+        [Theory]
+        [InlineData(EnumPLCTypes.FC5A_C24R2)]
+        [InlineData(EnumPLCTypes.FC6A_C24XXXE)]
+        public void NetworkSettingsReadWithNoControllerAtTheAddressReportsAnError(EnumPLCTypes plcType)
+        {
+            GlobalObjects.CommSettings.SelectedConnectionType = CommunicationSettings.ConnectionType.Ethernet;
+            GlobalFunctions.PLCType = plcType;
+            GlobalObjects.CommSettings.EthernetComm = new CommunicationSettings.Ethernet(plcType) { SelectedIPAddress = "127.0.0.1", Port = FreePort() };
+            Assert.Equal(-1, new ConnectionManager().GetProtocol(plcType).ReadNetworkConnectionSettingDataWrapper(new MonitorSimulationManager.NetworkConnectionSettingData()));
+        }
+
         /// <summary>
         /// A converted program (contacts, a coil, a timer and a counter with their presets) and a web page of
         /// the project go down through Online > Download (the download dialog, web pages ticked) and come back

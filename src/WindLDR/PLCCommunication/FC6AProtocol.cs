@@ -3055,22 +3055,30 @@ namespace WindLDR.PLCCommunication
         /// <param name="networkConnectionSettingData"> The Network Connection Settings</param>
         protected override int ReadNetworkConnectionSettingData(global::CommonInterfaces.INetworkConnectionSettingData networkConnectionSettingData)
         {
-            networkConnectionSettingData.NetworkSettingType = ReadWordOperand(new MonitorOperand("D8303"));
+            // As in the base class, the first read that fails ends the sequence with -1.
+            if (!TryReadWordOperand(new MonitorOperand("D8303"), out ushort networkSettingType))
+                return -1;
+            networkConnectionSettingData.NetworkSettingType = networkSettingType;
             networkConnectionSettingData.NetIPAddressSettings.Clear();
             string szStartDevice = "D" + 8324.ToString();
-            ReadNWordOperandWrapper(new MonitorOperand(szStartDevice), 26, networkConnectionSettingData.NetIPAddressSettings);
+            if (!ReadNWordOperandWrapper(new MonitorOperand(szStartDevice), 26, networkConnectionSettingData.NetIPAddressSettings))
+                return -1;
             if (GlobalFunctions.IsFC6ABook(GlobalFunctions.CurrentConnectedPLC))
             {
-                networkConnectionSettingData.NetworkSettingTypePort2 = ReadWordOperand(new MonitorOperand("D8630"));
+                if (!TryReadWordOperand(new MonitorOperand("D8630"), out ushort networkSettingTypePort2))
+                    return -1;
+                networkConnectionSettingData.NetworkSettingTypePort2 = networkSettingTypePort2;
                 networkConnectionSettingData.NetIPAddressSettingsPort2.Clear();
-                ReadNWordOperandWrapper(new MonitorOperand("D8651"), 26, networkConnectionSettingData.NetIPAddressSettingsPort2);
+                if (!ReadNWordOperandWrapper(new MonitorOperand("D8651"), 26, networkConnectionSettingData.NetIPAddressSettingsPort2))
+                    return -1;
             }
             networkConnectionSettingData.ClientServerMixedCommunicationMode.Clear();
             networkConnectionSettingData.IsIPAddressUsedForClientServerMixedConnection.Clear();
             int noOfLoop = 8;
             string szDevice = "D" + 8278.ToString();
             List<ushort> szCMMCMValueList = new List<ushort>(2);
-            ReadNWordOperandWrapper(new MonitorOperand(szDevice), 2, szCMMCMValueList);
+            if (!ReadNWordOperandWrapper(new MonitorOperand(szDevice), 2, szCMMCMValueList))
+                return -1;
             ushort szCMMCMNo1to4Value = szCMMCMValueList[0];
             ushort szCMMCMNo5to8Value = szCMMCMValueList[1];
             ushort szCMMCMNo9to12Value = 0;
@@ -3080,7 +3088,8 @@ namespace WindLDR.PLCCommunication
             {
                 noOfLoop = 16;
                 List<ushort> szCMMCMBookValueList = new List<ushort>(2);
-                ReadNWordOperandWrapper(new MonitorOperand("D8760"), 2, szCMMCMBookValueList);
+                if (!ReadNWordOperandWrapper(new MonitorOperand("D8760"), 2, szCMMCMBookValueList))
+                    return -1;
                 szCMMCMNo9to12Value = szCMMCMBookValueList[0];
                 szCMMCMNo13to16Value = szCMMCMBookValueList[1];
             }
@@ -3117,11 +3126,13 @@ namespace WindLDR.PLCCommunication
 
             networkConnectionSettingData.ClientServerMixedConnectionIPAddressSettigns.Clear();
             string szStartDeviceForNetIPAddr = "D" + 8350.ToString();
-            ReadNWordOperandWrapper(new MonitorOperand(szStartDeviceForNetIPAddr), 32, networkConnectionSettingData.ClientServerMixedConnectionIPAddressSettigns);
+            if (!ReadNWordOperandWrapper(new MonitorOperand(szStartDeviceForNetIPAddr), 32, networkConnectionSettingData.ClientServerMixedConnectionIPAddressSettigns))
+                return -1;
             if (GlobalFunctions.IsFC6ABook(GlobalFunctions.CurrentConnectedPLC))
             {
                 List<ushort> szClientServerMixedConnectionIPAddressSettignsFC6ABrick = new List<ushort>(32);
-                ReadNWordOperandWrapper(new MonitorOperand("D8677"), 32, szClientServerMixedConnectionIPAddressSettignsFC6ABrick);
+                if (!ReadNWordOperandWrapper(new MonitorOperand("D8677"), 32, szClientServerMixedConnectionIPAddressSettignsFC6ABrick))
+                    return -1;
                 // The Book entries are appended after the first 32 words, so connections 9 to 16
                 // follow in the same list.
                 networkConnectionSettingData.ClientServerMixedConnectionIPAddressSettigns.AddRange(szClientServerMixedConnectionIPAddressSettignsFC6ABrick);

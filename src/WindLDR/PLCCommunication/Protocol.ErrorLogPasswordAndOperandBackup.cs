@@ -663,7 +663,7 @@ namespace WindLDR.PLCCommunication
         /// <summary>
         /// Reads a word operand and reports whether the read succeeded.
         /// </summary>
-        private bool TryReadWordOperand(MonitorOperand monitorOperand, out ushort value)
+        protected bool TryReadWordOperand(MonitorOperand monitorOperand, out ushort value)
         {
             lock (sync)
             {

@@ -376,15 +376,18 @@ namespace WindLDR.PLCCommunication
             string allocationNumber =string.Empty;
             Boolean bitValue = false;
 
-            // The return value is always 0. The individual reads below do not stop the sequence or
-            // change the result.
-            networkConnectionSettingData.NetworkSettingType = ReadWordOperand(new MonitorOperand("D8303"));
+            // The first read that fails ends the sequence with -1, and the settings after it are
+            // not read.
+            if (!TryReadWordOperand(new MonitorOperand("D8303"), out ushort networkSettingType))
+                return -1;
+            networkConnectionSettingData.NetworkSettingType = networkSettingType;
 
             //Configured IP Address (My Address)
             networkConnectionSettingData.NetIPAddressSettings.Clear();
             // 26 consecutive words starting at D8324 hold the configured address settings. The
             // list is cleared first because the read appends to it.
-            ReadNWordOperandWrapper(new MonitorOperand("D8324"), 26, networkConnectionSettingData.NetIPAddressSettings);
+            if (!ReadNWordOperandWrapper(new MonitorOperand("D8324"), 26, networkConnectionSettingData.NetIPAddressSettings))
+                return -1;
 
             //IP Address setting(My Address) Usage setting to Maintenance Server Connection
             networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Clear();
@@ -393,18 +396,22 @@ namespace WindLDR.PLCCommunication
                 setting <= 8214; setting++)
             {
                 allocationNumber = "M" + setting;
-                this.ReadOneBitOperand(new MonitorOperand(allocationNumber), ref bitValue);
+                if (this.ReadOneBitOperand(new MonitorOperand(allocationNumber), ref bitValue) == -1)
+                    return -1;
                 networkConnectionSettingData.IsIPAddressUsedForMaintenanceServerConnection.Add(bitValue);
             }
 
             //Maintenance Server (Target Address Setting)
             networkConnectionSettingData.MaintenanceServerIPAddressSettigns.Clear();
             // 12 words from D8350 hold the maintenance server target settings.
-            ReadNWordOperandWrapper(new MonitorOperand("D8350"), 12, networkConnectionSettingData.MaintenanceServerIPAddressSettigns);
+            if (!ReadNWordOperandWrapper(new MonitorOperand("D8350"), 12, networkConnectionSettingData.MaintenanceServerIPAddressSettigns))
+                return -1;
 
 
             //Server Mode
-            networkConnectionSettingData.ServerCommunicationMode = ReadWordOperand(new MonitorOperand("D8279"));
+            if (!TryReadWordOperand(new MonitorOperand("D8279"), out ushort serverCommunicationMode))
+                return -1;
+            networkConnectionSettingData.ServerCommunicationMode = serverCommunicationMode;
 
             //IP Address setting(My Address) Usage setting to Server Connection
             networkConnectionSettingData.IsIPAddressUsedForServerConnection.Clear();
@@ -413,18 +420,22 @@ namespace WindLDR.PLCCommunication
                 setting <= 8227; setting++)
             {
                 allocationNumber = "M" + setting;
-                this.ReadOneBitOperand(new MonitorOperand(allocationNumber), ref bitValue);
+                if (this.ReadOneBitOperand(new MonitorOperand(allocationNumber), ref bitValue) == -1)
+                    return -1;
                 networkConnectionSettingData.IsIPAddressUsedForServerConnection.Add(bitValue);
             }
 
             //Server Connection (Target Address Setting)
             networkConnectionSettingData.ServerConnectionIPAddressSettigns.Clear();
             // 32 words from D8362 hold the server connection target settings.
-            ReadNWordOperandWrapper(new MonitorOperand("D8362"), 32, networkConnectionSettingData.ServerConnectionIPAddressSettigns);
+            if (!ReadNWordOperandWrapper(new MonitorOperand("D8362"), 32, networkConnectionSettingData.ServerConnectionIPAddressSettigns))
+                return -1;
 
 
             //Client Mode
-            networkConnectionSettingData.ClientCommunicationMode = ReadWordOperand(new MonitorOperand("D8278"));
+            if (!TryReadWordOperand(new MonitorOperand("D8278"), out ushort clientCommunicationMode))
+                return -1;
+            networkConnectionSettingData.ClientCommunicationMode = clientCommunicationMode;
 
             //IP Address setting(My Address) Usage setting to Client Connection
             networkConnectionSettingData.IsIPAddressUsedForClientConnection.Clear();
@@ -433,14 +444,16 @@ namespace WindLDR.PLCCommunication
                 setting <= 8217; setting++)
             {
                 allocationNumber = "M" + setting;
-                this.ReadOneBitOperand(new MonitorOperand(allocationNumber), ref bitValue);
+                if (this.ReadOneBitOperand(new MonitorOperand(allocationNumber), ref bitValue) == -1)
+                    return -1;
                 networkConnectionSettingData.IsIPAddressUsedForClientConnection.Add(bitValue);
             }
 
             //Client Connection (Target Address Setting)
             networkConnectionSettingData.ClientConnectionIPAddressSettigns.Clear();
             // 12 words from D8394 hold the client connection target settings.
-            ReadNWordOperandWrapper(new MonitorOperand("D8394"), 12, networkConnectionSettingData.ClientConnectionIPAddressSettigns);
+            if (!ReadNWordOperandWrapper(new MonitorOperand("D8394"), 12, networkConnectionSettingData.ClientConnectionIPAddressSettigns))
+                return -1;
 
             return 0;
         }
