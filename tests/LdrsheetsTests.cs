@@ -187,5 +187,33 @@ namespace Tests
                 Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)[property].SetValue(runa, value)));
             }
         }
+
+        /// <summary>
+        /// An FC6A's RUNA typed in the bar with slot 1: its sheet takes slot 2 as in range, with no
+        /// message.
+        /// </summary>
+        [Theory]
+        [InlineData(EnumPLCTypes.FC6A_C24XXXE)]
+        [InlineData(EnumPLCTypes.FC6A_D16XXCEE)]
+        public void AnFC6ARunaSheetTakesSlot2AsInRange(EnumPLCTypes plcType)
+        {
+            CommandsTests.NewMainForm().Dispose();
+            GlobalFunctions.PLCType = plcType;
+            using (MainForm form = new MainForm())
+            {
+                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
+                CoordinateAndScaleInstructionTests.Place(form, "RUNA", "D0 D10 1 0 0 1", 0, 1);
+                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                LDRPropertyGridItem runa = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                // The sheet is the handler of the item's SetValue event, as the grid's edits reach it.
+                var sheet = (WindLDR.GlobalPropertySheetManager.PropertyClassess.PropertySheetBase)((Delegate)typeof(WindLDR.GlobalPropertySheetManager.GirdProperties.PropertyGridItem)
+                    .GetField("SetValue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(runa)).Target;
+
+                bool taken = false;
+                Assert.Empty(MessagesOf(() => taken = sheet.ValidateNumbericControlValues("SlotNumber", "2")));
+                Assert.True(taken);
+            }
+        }
     }
 }

@@ -393,9 +393,9 @@ namespace PropertySheetManager.PropertyClassess
             switch (currentPropertyName)
             {
                 // The upper slot limit depends on the PLC model: 12 or 15 for the FC6A models
-                // named, 2 for the FC6A models in the third group, 4 for FC4A_D40RS and FC5A_D1S,
-                // and 7 otherwise. An FC6A model outside those groups keeps max = 0 and rejects
-                // every slot.
+                // named, 2 for the FC6A models in the third group, 15 for any other FC6A model
+                // (its expansion modules run 1 to 15), 4 for FC4A_D40RS and FC5A_D1S, and 7
+                // otherwise.
                 case "SlotNumber":
                     min = 1;
                     if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
@@ -412,6 +412,10 @@ namespace PropertySheetManager.PropertyClassess
                         else if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A_D32RS16T || GlobalFunctions.PLCType == EnumPLCTypes.FC6A_D16P4T || GlobalFunctions.PLCType == EnumPLCTypes.FC6A_D32P16T)
                         {
                             max = 2;
+                        }
+                        else
+                        {
+                            max = 15;
                         }
                     }
                     else if (PLC.IsFc4a(GlobalFunctions.PLCType) && GlobalFunctions.PLCType == EnumPLCTypes.FC4A_D40RS ||

@@ -318,8 +318,7 @@ namespace PropertySheetManager.PropertyClassess
             /////Rest against PLC Type
 
             const int RANGE = 0;
-            // This stays 0 for an FC6A or FC6A book model not listed below. In that case every
-            // non-zero slot fails the range check.
+            // An FC6A model not listed below takes 15, as its expansion modules run 1 to 15.
             int MAX_ALLOWED_SLOT_NUMBER = 0;
 
             if (GlobalFunctions.IsFC6A(GlobalFunctions.PLCType))
@@ -339,6 +338,10 @@ namespace PropertySheetManager.PropertyClassess
                 else if (GlobalFunctions.PLCType == EnumPLCTypes.FC6A_PLC_RELAY_L1C2 || (GlobalFunctions.PLCType == EnumPLCTypes.FC6A_PLC_TRANSISTOR_L1C2))
                 {
                     MAX_ALLOWED_SLOT_NUMBER = 2;
+                }
+                else
+                {
+                    MAX_ALLOWED_SLOT_NUMBER = 15;
                 }
             }
             else if (GlobalFunctions.IsFC6ABook(GlobalFunctions.PLCType))
