@@ -1169,19 +1169,18 @@ namespace TCELauncher
             IComMessage comMsg = new IComMessage();
             IComString comString = new IComString();
             string[] temp;
-            // The tag file name is split on dots and the second-to-last part is sent. For example,
-            // "C:\p\Main.tag" gives "C:\p\Main". A name with no dot gives index -1 and throws. A
-            // dot in a folder name shifts which part is picked.
+            // The tag file name is sent without its extension. For example, "C:\p\Main.tag"
+            // gives "C:\p\Main"; a name without an extension is sent whole.
             temp = TCEManager.Instance.DocMgr.ActiveDocument.TagFileName.Split('.');
             if (!TCEManager.Instance.DocMgr.ActiveDocument.ABTagTCEImportedFile)
             {
-                comString.Value = temp.GetValue(temp.Length - 2).ToString();
+                comString.Value = Path.ChangeExtension(TCEManager.Instance.DocMgr.ActiveDocument.TagFileName, null);
             }
             else
             {
                 // Imported files append the imported file after a "|" separator, so the receiver
                 // must split on "|".
-                comString.Value = temp.GetValue(temp.Length - 2).ToString() + "|" + TCEManager.Instance.DocMgr.ActiveDocument.ABTagImportedFile;
+                comString.Value = Path.ChangeExtension(TCEManager.Instance.DocMgr.ActiveDocument.TagFileName, null) + "|" + TCEManager.Instance.DocMgr.ActiveDocument.ABTagImportedFile;
             }
 
             comString.Key = "TCE";
@@ -1199,7 +1198,7 @@ namespace TCELauncher
             string[] temp;
             temp = TCEManager.Instance.DocMgr.ActiveDocument.TagFileName.Split('.');
             int oldtagFileNamePathLenght = temp.Length - 2;
-            string prfFile = TCEManager.Instance.DocMgr.ActiveDocument.TagFileName.Split('.').GetValue(oldtagFileNamePathLenght).ToString();
+            string prfFile = Path.ChangeExtension(TCEManager.Instance.DocMgr.ActiveDocument.TagFileName, null);
             // The value is three "|"-separated fields in this order: program part of the tag file
             // name, old tag name, new tag name.
             comString.Value = prfFile + "|" + TCEManager.Instance.DocMgr.ActiveDocument.oldTagName + "|" + TCEManager.Instance.DocMgr.ActiveDocument.newTagName;
@@ -1218,7 +1217,7 @@ namespace TCELauncher
             string[] temp;
             temp = TCEManager.Instance.DocMgr.ActiveDocument.TagFileName.Split('.');
             int oldtagFileNamePathLenght = temp.Length - 2;
-            string prfFile = TCEManager.Instance.DocMgr.ActiveDocument.TagFileName.Split('.').GetValue(oldtagFileNamePathLenght).ToString();
+            string prfFile = Path.ChangeExtension(TCEManager.Instance.DocMgr.ActiveDocument.TagFileName, null);
             // A node must be selected in the tree, because SelectedNode is read without a null
             // check. Only the first ";"-separated part of its full path is sent.
             comString.Value = prfFile + "|" + TCEManager.Instance.TCEMain.TCETreeView.SelectedNode.FullPath.Split(';').GetValue(0).ToString();
