@@ -75,6 +75,25 @@ namespace Tests
             Assert.Equal("motor & fan", device.Comment);
         }
 
+        /// <summary>
+        /// A tag-based host's tag file cut short cannot be read, and the open says so; a new
+        /// program's missing tag file is no failure.
+        /// </summary>
+        [Theory]
+        [InlineData("ROC Protocol", "\\Main.tag", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<TagInfo>\n<Device Name=\"Speed\"/>\n", false)]
+        [InlineData("FC6A", "Main.tag", null, true)]
+        public void AnOpenReportsATagFileItCouldNotRead(string host, string tagFileName, string tagFile, bool opened)
+        {
+            if (tagFile != null)
+            {
+                File.WriteAllText(Path.Combine(workingPath, tagFileName.TrimStart('\\')), tagFile);
+            }
+            // A tag-based host's tag file name is joined to the working path as it is.
+            DocumentManager docMgr = OpenProgram(typeof(TCEDocument), new ProgramFile("Main") { HostPLCName = host, Section = "PLCDEVICE", TagFileName = tagFileName, Type = 1 });
+
+            Assert.Equal(opened, docMgr.Documents["Main"].Open(true));
+        }
+
         [Fact]
         public void TheCrossReferencesOfATagFileAreReadWithTheirPlaces()
         {

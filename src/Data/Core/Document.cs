@@ -369,8 +369,9 @@ namespace Data.Core
 		}
 
 		/// <summary>
-		/// The result is false only when no device properties exist. Any exception is swallowed and
-		/// still returns true, so callers cannot detect a failed read.
+		/// The result is false when no device properties exist or the open fails, for example on a
+		/// tag-based host's tag file that cannot be read. A missing tag file of another host reads
+		/// as one without devices.
 		/// </summary>
 		public bool Open(bool update)
 		{
@@ -450,6 +451,7 @@ namespace Data.Core
 			}
 			catch (Exception)
 			{
+				return false;
 			}
 			return true;
 		}
