@@ -270,7 +270,8 @@ namespace WindLDR
         }
 
         /// <summary>
-        /// The circuit's code file; null (the errors listed) when its blocks do not pass their checks.
+        /// The circuit's code file; null (the errors listed) when its blocks do not pass their checks
+        /// or the code file cannot be written.
         /// </summary>
         private DataBuffer ConvertFbdToCode(ICircuitDiagram circuit, bool convertWithComments)
         {
@@ -289,7 +290,11 @@ namespace WindLDR
                 return null;
             }
             DataBuffer codeFile = new DataBuffer();
-            fbdCodeFile.WriteCircuitDiagramToCodeFile(codeFile, convertWithComments, true);
+            if (!fbdCodeFile.WriteCircuitDiagramToCodeFile(codeFile, convertWithComments, true))
+            {
+                ShowConvertResult(false, messages);
+                return null;
+            }
             return codeFile;
         }
 

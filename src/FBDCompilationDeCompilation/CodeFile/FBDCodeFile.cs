@@ -963,7 +963,7 @@ namespace FBDCompilationDeCompilation.CodeFile
 
         #region Writing code file
 
-        public void WriteCircuitDiagramToCodeFile(DataBuffer codeFileBuffer, bool convertWithComments, bool showError)
+        public bool WriteCircuitDiagramToCodeFile(DataBuffer codeFileBuffer, bool convertWithComments, bool showError)
         {
             try
             {
@@ -1053,10 +1053,12 @@ namespace FBDCompilationDeCompilation.CodeFile
                     circuitDiagram.ProgramSizeWithComment = 0;
                     circuitDiagram.ProgramSize = totalCodeSize;
                 }
+                return true;
             }
             catch (Exception ee)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(ee.Message, "Exception", ErrorType.Warning));
+                return false;
             }
         }
 
@@ -2043,6 +2045,7 @@ namespace FBDCompilationDeCompilation.CodeFile
             catch (Exception e)
             {
                 CommonClasses.DataClasses.ErrorLogHandler.ErrorLogHandler.Instance.AddErrorLog(new CommonClasses.DataClasses.ErrorLogHandler.ErrorLog(e.Message, "FBD", ErrorType.Warning));
+                throw;
             }
         }
 
