@@ -100,6 +100,12 @@ namespace Tests
             DataBuffer codeFile = new DataBuffer();
             new FBDFT1AControllerOthersCodeFile(circuit, circuit.GetPlc()).WriteCircuitDiagramToCodeFile(codeFile, false, false);
             Assert.Equal(new[] { input, and, output }, circuit.FunctionBlockExecutionOrder.ToArray());
+            // The code file reads back; cut short inside its blocks (from byte 9088 on), it is not
+            // read as a program.
+            DataBuffer cut = new DataBuffer();
+            cut.Add(codeFile.GetDataBuffer().Take(9092).ToArray());
+            Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(codeFile, new SymbolTable(-1), new CircuitDiagram(new SymbolTable(-1))));
+            Assert.False(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(cut, new SymbolTable(-1), new CircuitDiagram(new SymbolTable(-1))));
 
             string path = Path.GetTempFileName();
             List<IFBEntity> read;

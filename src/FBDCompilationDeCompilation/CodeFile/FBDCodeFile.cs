@@ -148,7 +148,7 @@ namespace FBDCompilationDeCompilation.CodeFile
         }
         #endregion
 
-        public void ReadCircuitDiagramFromCodeFile(DataBuffer codefile)
+        public bool ReadCircuitDiagramFromCodeFile(DataBuffer codefile)
         {
             try
             {
@@ -171,9 +171,11 @@ namespace FBDCompilationDeCompilation.CodeFile
                 // The symbol table filled while reading is put back on the PLC only after
                 // everything has been read.
                 circuitDiagram.GetPlc().SymbolTable = symbolTable;
+                return true;
             }
             catch (Exception)
             {
+                return false;
             }
         }
 

@@ -579,7 +579,10 @@ namespace WindLDR.Serialization
             new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settings, programEditor);
             if (ladder == null)
             {
-                FBDCompilationDeCompilation.CodeFile.FBDCodeFile.Create((FBCommonInterfaces.ICircuitDiagram)programEditor).ReadCircuitDiagramFromCodeFile(codeFileBuffer);
+                if (!FBDCompilationDeCompilation.CodeFile.FBDCodeFile.Create((FBCommonInterfaces.ICircuitDiagram)programEditor).ReadCircuitDiagramFromCodeFile(codeFileBuffer))
+                {
+                    return false;
+                }
                 return true;
             }
 
