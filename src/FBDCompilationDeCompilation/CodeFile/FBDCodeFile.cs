@@ -814,7 +814,8 @@ namespace FBDCompilationDeCompilation.CodeFile
                 if (IsInputConstantType(inputConnector.ConnectorNumber, FBOptionsByte))
                 {
                     // A constant takes 4 bytes and is decoded by the block data type. Short, Word
-                    // and DWord are little-endian, and Long is built from two words.
+                    // and Long are little-endian (Short and Long signed), and the unsigned DWord is
+                    // built from two words.
                     byte[] tempval = new byte[4] { dataBuffer[0x00], dataBuffer[0x01], dataBuffer[0x02], dataBuffer[0x03] };
 
                     switch (mainFunctionBlock.DataType)
@@ -827,11 +828,11 @@ namespace FBDCompilationDeCompilation.CodeFile
                             dataType3 = BitConverter.ToUInt16(tempval, 0);
                             mainFunctionBlock.SetOperandStructValue(inputConnector.ConnectorNumber, dataType3.ToString());
                             break;
-                        case EnumDataTypes.Long:
+                        case EnumDataTypes.Double:
                             dataType4 = GlobalFunctions.MakeLong(GlobalFunctions.MakeWord(tempval[0x00], tempval[0x01]), GlobalFunctions.MakeWord(tempval[0x02], tempval[0x03]));
                             mainFunctionBlock.SetOperandStructValue(inputConnector.ConnectorNumber, dataType4.ToString());
                             break;
-                        case EnumDataTypes.Double:
+                        case EnumDataTypes.Long:
                             dataType2 = BitConverter.ToInt32(tempval, 0);
                             mainFunctionBlock.SetOperandStructValue(inputConnector.ConnectorNumber, dataType2.ToString());
                             break;
