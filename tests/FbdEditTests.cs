@@ -129,6 +129,37 @@ namespace Tests
         }
 
         /// <summary>
+        /// Converted for the second touch application, the diagram's tag and comment come back with
+        /// the code file read beside it.
+        /// </summary>
+        [Fact]
+        public void ATagCommentComesBackFromTheCodeFileOfTheSecondTouchApplication()
+        {
+            IFunctionBlock input = Place(FBType.INPUT, 50);
+            Wire(input.OutputConnectors[0], Place(FBType.OUTPUT, 250).InputConnectors[0]);
+            table.Add("Start", "startbutton", "I0000");
+            ICircuitDiagram circuit = screenManager.GetMainCircuitDaigram();
+            circuit.FileName = Path.Combine(Path.GetTempPath(), "FbdEditTests" + Guid.NewGuid().ToString("N") + ".pjw");
+            // As the download counts the comment data before converting with it.
+            circuit.UpdateCommentDownloadData(table, false);
+            GlobalFunctions.ApplicationInvoker = TALVINIAApplications.VisualTouch;
+            try
+            {
+                DataBuffer codeFile = new DataBuffer();
+                Assert.True(FBDCodeFile.Create(circuit).WriteCircuitDiagramToCodeFile(codeFile, true, false));
+                SymbolTable read = new SymbolTable(-1);
+                CircuitDiagram uploaded = new CircuitDiagram(read) { FileName = circuit.FileName };
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(codeFile, read, uploaded));
+                Assert.Equal(("Start", "startbutton"), (read.GetTagName("I0000"), read.GetCommentUsingAllocationNumber("I0000")));
+            }
+            finally
+            {
+                GlobalFunctions.ApplicationInvoker = TALVINIAApplications.None;
+                File.Delete(Path.ChangeExtension(circuit.FileName, ".cmt"));
+            }
+        }
+
+        /// <summary>
         /// Width space-equally of two blocks and a text object: the block between the outer two
         /// moves to the middle of them (250, give or take the grid it snaps to).
         /// </summary>
