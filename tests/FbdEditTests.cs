@@ -100,6 +100,12 @@ namespace Tests
             DataBuffer codeFile = new DataBuffer();
             new FBDFT1AControllerOthersCodeFile(circuit, circuit.GetPlc()).WriteCircuitDiagramToCodeFile(codeFile, false, false);
             Assert.Equal(new[] { input, and, output }, circuit.FunctionBlockExecutionOrder.ToArray());
+            // The code file reads back; cut short inside its blocks (from byte 9088 on), it is not
+            // read as a program.
+            DataBuffer cut = new DataBuffer();
+            cut.Add(codeFile.GetDataBuffer().Take(9092).ToArray());
+            Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(codeFile, new SymbolTable(-1), new CircuitDiagram(new SymbolTable(-1))));
+            Assert.False(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(cut, new SymbolTable(-1), new CircuitDiagram(new SymbolTable(-1))));
 
             string path = Path.GetTempFileName();
             List<IFBEntity> read;
@@ -120,6 +126,37 @@ namespace Tests
             Assert.Same(blocks[0].OutputConnectors[0], wires[0].SourceConnector);
             Assert.Same(blocks[1].InputConnectors[0], wires[0].EndConnector);
             Assert.Same(blocks[2].InputConnectors[0], wires[1].EndConnector);
+        }
+
+        /// <summary>
+        /// Converted for the second touch application, the diagram's tag and comment come back with
+        /// the code file read beside it.
+        /// </summary>
+        [Fact]
+        public void ATagCommentComesBackFromTheCodeFileOfTheSecondTouchApplication()
+        {
+            IFunctionBlock input = Place(FBType.INPUT, 50);
+            Wire(input.OutputConnectors[0], Place(FBType.OUTPUT, 250).InputConnectors[0]);
+            table.Add("Start", "startbutton", "I0000");
+            ICircuitDiagram circuit = screenManager.GetMainCircuitDaigram();
+            circuit.FileName = Path.Combine(Path.GetTempPath(), "FbdEditTests" + Guid.NewGuid().ToString("N") + ".pjw");
+            // As the download counts the comment data before converting with it.
+            circuit.UpdateCommentDownloadData(table, false);
+            GlobalFunctions.ApplicationInvoker = TALVINIAApplications.VisualTouch;
+            try
+            {
+                DataBuffer codeFile = new DataBuffer();
+                Assert.True(FBDCodeFile.Create(circuit).WriteCircuitDiagramToCodeFile(codeFile, true, false));
+                SymbolTable read = new SymbolTable(-1);
+                CircuitDiagram uploaded = new CircuitDiagram(read) { FileName = circuit.FileName };
+                Assert.True(new WindLDR.Serialization.LadderSerialiser().ReadCodeFile(codeFile, read, uploaded));
+                Assert.Equal(("Start", "startbutton"), (read.GetTagName("I0000"), read.GetCommentUsingAllocationNumber("I0000")));
+            }
+            finally
+            {
+                GlobalFunctions.ApplicationInvoker = TALVINIAApplications.None;
+                File.Delete(Path.ChangeExtension(circuit.FileName, ".cmt"));
+            }
         }
 
         /// <summary>
