@@ -178,11 +178,7 @@ namespace Tests
             GlobalFunctions.PLCType = EnumPLCTypes.FC5A_C24R2;
             using (MainForm form = new MainForm())
             {
-                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
-                CoordinateAndScaleInstructionTests.Place(form, "RUNA", operands, 0, 1);
-                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                LDRPropertyGridItem runa = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                LDRPropertyGridItem runa = RunaSheetItem(form, operands);
 
                 Assert.Single(MessagesOf(() => TypeDescriptor.GetProperties(runa)[property].SetValue(runa, value)));
             }
@@ -201,11 +197,7 @@ namespace Tests
             GlobalFunctions.PLCType = plcType;
             using (MainForm form = new MainForm())
             {
-                typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
-                CoordinateAndScaleInstructionTests.Place(form, "RUNA", "D0 D10 1 0 0 1", 0, 1);
-                typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                LDRPropertyGridItem runa = (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
+                LDRPropertyGridItem runa = RunaSheetItem(form, "D0 D10 1 0 0 1");
                 // The sheet is the handler of the item's SetValue event, as the grid's edits reach it.
                 var sheet = (WindLDR.GlobalPropertySheetManager.PropertyClassess.PropertySheetBase)((Delegate)typeof(WindLDR.GlobalPropertySheetManager.GirdProperties.PropertyGridItem)
                     .GetField("SetValue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(runa)).Target;
@@ -214,6 +206,19 @@ namespace Tests
                 Assert.Empty(MessagesOf(() => taken = sheet.ValidateNumbericControlValues("SlotNumber", "2")));
                 Assert.True(taken);
             }
+        }
+
+        /// <summary>
+        /// LOD I0 and a RUNA with these operands typed in the bar of the form's ladder editor, and
+        /// the RUNA's sheet shown: the sheet's grid item.
+        /// </summary>
+        static LDRPropertyGridItem RunaSheetItem(MainForm form, string operands)
+        {
+            typeof(MainForm).GetMethod("ShowLadderEditor", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            CoordinateAndScaleInstructionTests.Place(form, "LOD", "I0", 0, 0);
+            CoordinateAndScaleInstructionTests.Place(form, "RUNA", operands, 0, 1);
+            typeof(MainForm).GetMethod("ShowPropertySheet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            return (LDRPropertyGridItem)Field<PropertyGrid>(form, "propertyGrid").SelectedObject;
         }
     }
 }

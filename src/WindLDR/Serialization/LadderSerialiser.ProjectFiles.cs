@@ -579,11 +579,7 @@ namespace WindLDR.Serialization
             new FunctionAreaSettingSerializer().ReadFunctionAreaSettingsFromCodeFile(settings, programEditor);
             if (ladder == null)
             {
-                if (!FBDCompilationDeCompilation.CodeFile.FBDCodeFile.Create((FBCommonInterfaces.ICircuitDiagram)programEditor).ReadCircuitDiagramFromCodeFile(codeFileBuffer))
-                {
-                    return false;
-                }
-                return true;
+                return FBDCompilationDeCompilation.CodeFile.FBDCodeFile.Create((FBCommonInterfaces.ICircuitDiagram)programEditor).ReadCircuitDiagramFromCodeFile(codeFileBuffer);
             }
 
             string scriptFolder = Path.Combine(Path.GetDirectoryName(programEditor.FileName ?? string.Empty) ?? string.Empty, "Scripts");
